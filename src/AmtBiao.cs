@@ -1,0 +1,55 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class AmtBiao : AnimationControl
+{
+    public float back_time;
+    public float WaitTime;
+    public GameObject child;
+
+    /// <summary>
+    /// Anima is used without a null check here, so an Animator is required.
+    /// </summary>
+    public override void ani_play()
+    {
+        if (AudioS != null)
+        {
+            AudioS.Play();
+        }
+        Anima.SetTrigger("turn");
+        BoxC.enabled = false;
+        // The collider stays off for back_time, so taps are ignored until collider_back runs.
+        Invoke("collider_back", back_time);
+        StartCoroutine(PutText());
+    }
+
+
+    public System.Collections.IEnumerator PutText()
+    {
+        yield return new WaitForSeconds(WaitTime);
+        
+        // A set child takes priority over this object; whichever is used needs StaticObjGet as
+        // well as show_dialog.
+        if (child != null)
+        {
+            if (child.GetComponent<show_dialog>() != null)
+            {
+                child.GetComponent<show_dialog>().show(false);
+                child.GetComponent<show_dialog>().PlaySetAudio(child.GetComponent<StaticObjGet>().StaticLoadInfo.发音文件);
+                child.GetComponent<show_dialog>().isFirst = false;
+            }
+        }
+        else
+        {
+            if (GetComponent<show_dialog>() != null)
+            {
+                GetComponent<show_dialog>().show(false);
+                GetComponent<show_dialog>().PlaySetAudio(GetComponent<StaticObjGet>().StaticLoadInfo.发音文件);
+                GetComponent<show_dialog>().isFirst = false;
+            }
+        }
+
+
+    }
+}

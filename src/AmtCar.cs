@@ -1,0 +1,41 @@
+using UnityEngine;
+using System.Collections;
+
+public class AmtCar : AnimationControl
+{
+    public GameObject child;
+    public override void ani_play()
+    {
+        if (AudioS != null)
+        {
+            AudioS.Play();
+        }
+        StartCoroutine(GetComponent<car_con>().stop_car()); // 开启协程播放动画
+        StartCoroutine(PutText()); // 开启显示文字 协程
+    }
+    IEnumerator PutText()   // 一定程度 协程实现等待功能
+    {
+        yield return new WaitForSeconds(0f);// 延迟0.0秒
+
+        if (child != null)
+        {
+
+            if (child.GetComponent<show_dialog>() != null) // 只有包含此脚本的可以播放
+            {
+                child.GetComponent<show_dialog>().show(false);
+                child.GetComponent<show_dialog>().PlaySetAudio(child.GetComponent<StaticObjGet>().StaticLoadInfo.发音文件);
+                child.GetComponent<show_dialog>().isFirst = false;
+            }
+        }
+        else
+        {
+
+            if (GetComponent<show_dialog>() != null) // 只有包含此脚本的可以播放
+            {
+                GetComponent<show_dialog>().show(false);
+                GetComponent<show_dialog>().PlaySetAudio(GetComponent<StaticObjGet>().StaticLoadInfo.发音文件);
+                GetComponent<show_dialog>().isFirst = false;
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections;
+
+public class AmtExlop : AnimationControl
+{
+    public float back_time;
+    public override void ani_play()
+    {
+        if (AudioS != null)
+        {
+            AudioS.Play();
+        }
+        GetComponent<Exlopsion>().setTrue(); // 爆炸
+        if (BoxC != null)
+        {
+            BoxC.enabled = false;
+        }
+        Invoke("collider_back", back_time); // 根据播放 动画时间 延迟
+        StartCoroutine(PutText());
+    }
+    IEnumerator PutText()   // 一定程度 协程实现等待功能
+    {
+        yield return new WaitForSeconds(0.5f);// 延迟0.5秒
+        if (GetComponent<show_dialog>() != null) // 只有包含此脚本的可以播放
+        {
+            GetComponent<show_dialog>().show(false);
+            GetComponent<show_dialog>().PlaySetAudio(GetComponent<StaticObjGet>().StaticLoadInfo.发音文件);
+            GetComponent<show_dialog>().isFirst = false;
+        }
+    }
+}

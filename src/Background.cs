@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class Background : MonoBehaviour {
+
+	/// <summary>
+	/// Start and Update are empty, so this component adds no behaviour.
+	/// </summary>
+	void Start () {
+	
+	}
+	
+
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,168 @@
+using UnityEngine;
+using UnityEngine.UI;
+using Vuforia;
+/// <summary>
+/// Resolves this object's ItemInfo by matching names against the item list of one themed scene,
+/// then applies the sort order and the pronunciation for the current language.
+/// </summary>
+public class ObjectGetInfo : MonoBehaviour
+{
+    public ItemInfo ItemLoadInfo;
+	public string names;
+    private string[] storeName = new string[5];
+
+    public void get_info() {
+        // Objects with StorePrefabs pick the list by ST; all others pick it by Item.RebornHouse,
+        // so an Item component is required.
+        if (GetComponent<StorePrefabs>() != null) {            
+            if (GetComponent<StorePrefabs>().ST == SceneType.Home) {
+                foreach (var item in GameObject.Find("Datas/ItemHome").GetComponent<InfoGet>().ItemInfos) {
+                    // The first entry with a matching 名字 wins. If none matches, ItemLoadInfo keeps
+                    // its previous value, which StoreAudioName then reads.
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(GetComponent<StorePrefabs>().ST == SceneType.School){
+                foreach (var item in GameObject.Find("Datas/ItemSchool").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(GetComponent<StorePrefabs>().ST == SceneType.SuperMarket){
+                foreach (var item in GameObject.Find("Datas/ItemSuperMarket").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(GetComponent<StorePrefabs>().ST == SceneType.ToyShop){
+                foreach (var item in GameObject.Find("Datas/ItemToyShop").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(GetComponent<StorePrefabs>().ST == SceneType.Shengdanwu){
+                foreach (var item in GameObject.Find("Datas/ItemShengdanwu").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(GetComponent<StorePrefabs>().ST == SceneType.waijing){
+                foreach (var item in GameObject.Find("Datas/ItemWaijing").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+        }
+        else { //ItemReborn
+            if (this.GetComponent<Item>().RebornHouse == SceneType.Home) {
+                foreach (var item in GameObject.Find("Datas/ItemHome").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(this.GetComponent<Item>().RebornHouse == SceneType.School){
+                foreach (var item in GameObject.Find("Datas/ItemSchool").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(this.GetComponent<Item>().RebornHouse == SceneType.SuperMarket){
+                foreach (var item in GameObject.Find("Datas/ItemSuperMarket").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(this.GetComponent<Item>().RebornHouse == SceneType.ToyShop){
+                foreach (var item in GameObject.Find("Datas/ItemToyShop").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(this.GetComponent<Item>().RebornHouse == SceneType.Shengdanwu){
+                foreach (var item in GameObject.Find("Datas/ItemShengdanwu").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+			else if(this.GetComponent<Item>().RebornHouse == SceneType.waijing){
+                foreach (var item in GameObject.Find("Datas/ItemWaijing").GetComponent<InfoGet>().ItemInfos) {
+                    if (item.名字 == names) {
+                        ItemLoadInfo = item;
+                        break;
+                    }
+                }
+            }
+        }
+
+        //set image layer
+        ScylaVioderer sr = GetComponent<ScylaVioderer>();
+        if(sr != null){
+			// Sorting order 6 draws this sprite above lower-ordered sprites on the same layer.
+			sr.sortingOrder = 6;
+        }
+
+        // The Item receives the same info that StoreAudioName rewrites.
+        GetComponent<Item>().loadInfo = ItemLoadInfo;
+
+        //choose speaking
+        StoreAudioName();
+    }
+
+    /// <summary>
+    /// Overwrites 发音文件 in place with the value for the selected language; languages not listed
+    /// leave it unchanged.
+    /// </summary>
+    public void StoreAudioName(){
+        // All three values are saved before the switch overwrites 发音文件. After one call,
+        // storeName[0] therefore holds the already-replaced value.
+        storeName[0] = ItemLoadInfo.发音文件;
+        storeName[1] = ItemLoadInfo.中文;
+        storeName[2] = ItemLoadInfo.序号;    
+
+        switch (FileStartCreate.languageGoEductaion)
+        {
+            case LanguageGoEductaion.bEnglish:
+                ItemLoadInfo.发音文件 = storeName[0];
+                break;
+            case LanguageGoEductaion.bChinese:
+                ItemLoadInfo.发音文件 = storeName[1];
+                break;
+            case LanguageGoEductaion.bSpanish:
+            case LanguageGoEductaion.bGerman:
+            case LanguageGoEductaion.bFrench:
+            case LanguageGoEductaion.bArabic:
+            case LanguageGoEductaion.bJapanese:
+            case LanguageGoEductaion.bRussion:
+            case LanguageGoEductaion.bPortuguese:
+            case LanguageGoEductaion.bKorean:
+            case LanguageGoEductaion.bThai:
+                // These languages all take 序号 as the audio name.
+                ItemLoadInfo.发音文件 = storeName[2];
+                break;
+        }
+        
+    }
+}

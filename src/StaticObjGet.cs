@@ -1,0 +1,209 @@
+using UnityEngine;
+
+/// <summary>
+/// Finds this object's StaticObjectInfo by ID in the data list for its scene type, then picks the
+/// audio name that fits the current language. Any type not listed, waijing included, falls through
+/// to the SuperMarket list.
+/// </summary>
+public class StaticObjGet : MonoBehaviour
+{
+	public StaticObjectInfo StaticLoadInfo;
+
+	public string ID;
+
+	public SceneType ST;
+
+	private string[] storeName = new string[5];
+
+	private void Start()
+	{
+		if (ST == SceneType.Home)
+		{
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectHome").GetComponent<InfoGet>().StaticInfos;
+			// If no entry matches the ID, StaticLoadInfo keeps its previous value, which
+			// StoreAudioName then reads.
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
+			{
+				if (staticObjectInfo.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo;
+					break;
+				}
+			}
+		}
+		else if (ST == SceneType.School)
+		{
+			StaticObjectInfo[] staticInfos2 = GameObject.Find("Datas/StaticObjectSchool").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo2 in staticInfos2)
+			{
+				if (staticObjectInfo2.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo2;
+					break;
+				}
+			}
+		}
+		else if (ST == SceneType.MainScene)
+		{
+			StaticObjectInfo[] staticInfos3 = GameObject.Find("Datas/StaticObjectMainScene").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo3 in staticInfos3)
+			{
+				if (staticObjectInfo3.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo3;
+					break;
+				}
+			}
+		}
+		else if (ST == SceneType.ToyShop)
+		{
+			StaticObjectInfo[] staticInfos4 = GameObject.Find("Datas/StaticObjectToyShop").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo4 in staticInfos4)
+			{
+				if (staticObjectInfo4.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo4;
+					break;
+				}
+			}
+		}
+		else if (ST == SceneType.Shengdanwu)
+		{
+			StaticObjectInfo[] staticInfos5 = GameObject.Find("Datas/StaticObjectShengdanwu").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo5 in staticInfos5)
+			{
+				if (staticObjectInfo5.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo5;
+					break;
+				}
+			}
+		}
+		else
+		{
+			StaticObjectInfo[] staticInfos6 = GameObject.Find("Datas/StaticObjectSuperMarket").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo6 in staticInfos6)
+			{
+				if (staticObjectInfo6.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo6;
+					break;
+				}
+			}
+		}
+		StoreAudioName();
+	}
+
+	/// <summary>
+	/// OnEnable runs before Start, so on first activation the lookup and audio setup run twice. It
+	/// also runs again on every re-enable, which picks up a language change.
+	/// </summary>
+	private void OnEnable()
+	{
+		if (ST == SceneType.Home)
+		{
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectHome").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
+			{
+				if (staticObjectInfo.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo;
+					break;
+				}
+			}
+		}
+		else if (ST == SceneType.School)
+		{
+			StaticObjectInfo[] staticInfos2 = GameObject.Find("Datas/StaticObjectSchool").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo2 in staticInfos2)
+			{
+				if (staticObjectInfo2.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo2;
+					break;
+				}
+			}
+		}
+		else if (ST == SceneType.MainScene)
+		{
+			StaticObjectInfo[] staticInfos3 = GameObject.Find("Datas/StaticObjectMainScene").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo3 in staticInfos3)
+			{
+				if (staticObjectInfo3.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo3;
+					break;
+				}
+			}
+		}
+		else if (ST == SceneType.ToyShop)
+		{
+			StaticObjectInfo[] staticInfos4 = GameObject.Find("Datas/StaticObjectToyShop").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo4 in staticInfos4)
+			{
+				if (staticObjectInfo4.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo4;
+					break;
+				}
+			}
+		}
+		else if (ST == SceneType.Shengdanwu)
+		{
+			StaticObjectInfo[] staticInfos5 = GameObject.Find("Datas/StaticObjectShengdanwu").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo5 in staticInfos5)
+			{
+				if (staticObjectInfo5.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo5;
+					break;
+				}
+			}
+		}
+		else
+		{
+			StaticObjectInfo[] staticInfos6 = GameObject.Find("Datas/StaticObjectSuperMarket").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo6 in staticInfos6)
+			{
+				if (staticObjectInfo6.ID == ID)
+				{
+					StaticLoadInfo = staticObjectInfo6;
+					break;
+				}
+			}
+		}
+		StoreAudioName();
+	}
+
+	/// <summary>
+	/// Overwrites 发音文件 in place. English keeps the file name, Chinese uses 中文, and the other listed
+	/// languages use 序号. The values are re-read from StaticLoadInfo on every call, so after a
+	/// non-English call the original 发音文件 is no longer held there.
+	/// </summary>
+	public void StoreAudioName()
+	{
+		storeName[0] = StaticLoadInfo.发音文件;
+		storeName[1] = StaticLoadInfo.中文;
+		storeName[2] = StaticLoadInfo.序号;
+		switch (FileStartCreate.languageGoEductaion)
+		{
+		case LanguageGoEductaion.bEnglish:
+			StaticLoadInfo.发音文件 = storeName[0];
+			break;
+		case LanguageGoEductaion.bChinese:
+			StaticLoadInfo.发音文件 = storeName[1];
+			break;
+		case LanguageGoEductaion.bSpanish:
+		case LanguageGoEductaion.bGerman:
+		case LanguageGoEductaion.bFrench:
+		case LanguageGoEductaion.bArabic:
+		case LanguageGoEductaion.bJapanese:
+		case LanguageGoEductaion.bRussion:
+		case LanguageGoEductaion.bPortuguese:
+		case LanguageGoEductaion.bKorean:
+		case LanguageGoEductaion.bThai:
+			StaticLoadInfo.发音文件 = storeName[2];
+			break;
+		}
+	}
+}

@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class moshi : MonoBehaviour {
+    public Sprite[] sp;
+
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if (FileStartCreate.bGoEductaion)
+        {
+            switch (FileStartCreate.languageGoEductaion)
+            {
+                case FileStartCreate.LanguageGoEductaion.bEnglish:
+                    GetComponent<Image>().sprite = sp[0];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bChinese:
+                    GetComponent<Image>().sprite = sp[1];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bSpanish:
+                    GetComponent<Image>().sprite = sp[3];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bGerman:
+                    GetComponent<Image>().sprite = sp[4];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bFrench:
+                    GetComponent<Image>().sprite = sp[5];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bArabic:
+                    GetComponent<Image>().sprite = sp[6];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bJapanese:
+                    GetComponent<Image>().sprite = sp[7];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bRussion:
+                    GetComponent<Image>().sprite = sp[8];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bPortuguese:
+                    GetComponent<Image>().sprite = sp[9];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bKorean:
+                    GetComponent<Image>().sprite = sp[10];
+                    break;
+                case FileStartCreate.LanguageGoEductaion.bThai:
+                    GetComponent<Image>().sprite = sp[11];
+                    break;
+
+            }
+
+            GetComponent<Image>().SetNativeSize();
+        }
+        else
+        {
+            GetComponent<Image>().sprite = sp[2];
+            GetComponent<Image>().SetNativeSize();
+        }
+
+    }
+}

@@ -1,0 +1,78 @@
+using UnityEngine;
+
+public class playAudio : MonoBehaviour
+{
+
+    public AudioSource As;
+    public AudioClip[] Ac;
+
+    // Use this for initialization
+    void Start()
+    {
+        As = GetComponent<AudioSource>();
+
+        switch (FileStartCreate.language)
+        {
+            case FileStartCreate.Language.English:
+                As.clip = Ac[0];
+                As.enabled = true;
+                break;
+            case FileStartCreate.Language.Chinese:
+                As.clip = Ac[1];
+                As.enabled = true;
+               
+                break;
+            case FileStartCreate.Language.Spanish:
+                As.clip = Ac[2];
+                As.enabled = true;
+               
+                break;
+            case FileStartCreate.Language.German:
+                As.clip = Ac[3];
+                As.enabled = true;
+             
+                break;
+            case FileStartCreate.Language.French:
+                As.clip = Ac[4];
+                As.enabled = true;
+              
+                break;
+            case FileStartCreate.Language.Japanese:
+                As.clip = Ac[5];
+                As.enabled = true;
+            
+                break;
+            case FileStartCreate.Language.Arabic:
+                As.clip = Ac[6];
+                As.enabled = true;
+               
+                break;
+            case FileStartCreate.Language.Russian:
+                As.clip = Ac[7];
+                As.enabled = true;
+              
+                break;
+            case FileStartCreate.Language.Thai:
+                As.clip = Ac[8];
+                As.enabled = true;
+                
+                break;
+            case FileStartCreate.Language.Portuguese:
+                As.clip = Ac[9];
+                As.enabled = true;
+                
+                break;
+            case FileStartCreate.Language.Korean:
+                As.clip = Ac[10];
+                As.enabled = true;
+              
+                break;
+        }
+     
+    }
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

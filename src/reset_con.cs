@@ -1,0 +1,32 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using System.IO;
+
+public class reset_con : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        if (Directory.Exists(Application.persistentDataPath + "/character_json") == false)
+        {
+            Directory.CreateDirectory(Application.persistentDataPath + "/character_json");
+        }
+        if (Directory.Exists(Application.persistentDataPath + "/_pic") == false)
+        {
+            Directory.CreateDirectory(Application.persistentDataPath + "/_pic");
+        }
+        if (Directory.Exists(Application.persistentDataPath + "/_prefabsData") == false)
+        {
+            Directory.CreateDirectory(Application.persistentDataPath + "/_prefabsData");
+        }
+        if (Directory.Exists(Application.persistentDataPath + "/item_json") == false)
+        {
+            Directory.CreateDirectory(Application.persistentDataPath + "/item_json");
+        }
+        else
+        {
+            Directory.Delete(Application.persistentDataPath + "/item_json", true);
+            Directory.CreateDirectory(Application.persistentDataPath + "/item_json");
+        }
+        SceneManager.LoadScene("1ui");
+    }
+}
