@@ -13,9 +13,9 @@ public class CodeTestHttp : MonoBehaviour {
     public bool isCheck;
     public string CodeName;
     //post你请求
-    string start_url = "http://203.0.113.10:8080/wai/identity";
+    string start_url = ServerAddress.Url + "/wai/identity";
     //心跳监测
-    string check_url = "http://203.0.113.10:8080/wai/check";
+    string check_url = ServerAddress.Url + "/wai/check";
     public GameObject AllCodeObj;
     // Use this for initialization
     void Start () {

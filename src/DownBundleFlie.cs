@@ -12,7 +12,7 @@ public class DownBundleFlie : MonoBehaviour {
     public Text text;
     float Posx1 = 0;
     float Posx2 = 0;
-    string URL = "http://203.0.113.10:8080/Android/0";
+    string URL = ServerAddress.Url + "/Android/0";
     string str = string.Empty;
     public void ActiveDownFile(int n)
     {
@@ -30,12 +30,12 @@ public class DownBundleFlie : MonoBehaviour {
     {
         if (Application.platform != RuntimePlatform.IPhonePlayer)
         {
-            URL = "http://203.0.113.10:8080/Android/" + n;
+            URL = ServerAddress.Url + "/Android/" + n;
         }
         else
         {
 
-            URL = "http://203.0.113.10:8080/Apple/" + n;
+            URL = ServerAddress.Url + "/Apple/" + n;
         }
         ChangeLanguage();
         if (!File.Exists(Application.persistentDataPath + "/AudioAssetsFile/" + n))

@@ -20,9 +20,9 @@ public class Testhttp1 : MonoBehaviour {
     public jihuoPanel jihuoPanel;
     private bool isSwitch2;
     private bool isSwitch3;
-    private string check_url = "http://203.0.113.10:8080/wai/checkByProduct";
-    private string check_url2 = "http://203.0.113.10:8080/wai/checkByProduct";
-    private string start_url = "http://203.0.113.10:8080/wai/identity";
+    private string check_url = ServerAddress.Url + "/wai/checkByProduct";
+    private string check_url2 = ServerAddress.Url + "/wai/checkByProduct";
+    private string start_url = ServerAddress.Url + "/wai/identity";
     public static bool isTwo = false; //串行激活限制
 
 

@@ -11,9 +11,9 @@ public class testhttp : MonoBehaviour
     public static jihuo[] jihuoArr = new jihuo[3];
     public string CodeName;
     public static string ProductName;
-    private string check_url = "http://203.0.113.10:8080/wai/checkByProduct";// URL
-    private string check_url2 = "http://203.0.113.10:8080/wai/checkByProduct";
-    private string start_url = "http://203.0.113.10:8080/wai/identity";// START
+    private string check_url = ServerAddress.Url + "/wai/checkByProduct";// URL
+    private string check_url2 = ServerAddress.Url + "/wai/checkByProduct";
+    private string start_url = ServerAddress.Url + "/wai/identity";// START
 
     public GameObject AllCodeObj;
     public GameObject prompt;
