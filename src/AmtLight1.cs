@@ -15,11 +15,11 @@ public class AmtLight1 : AnimationControl
             AudioS.Play();
         }
 
-        // Toggles the light before the animation; with no LightOn only sound, animation and dialog
+        // Toggles the light before the animation; with no light_con only sound, animation and dialog
         // run.
-        if (GetComponent<LightOn>() != null)
+        if (GetComponent<light_con>() != null)
         {
-            GetComponent<LightOn>().light_change(!GetComponent<LightOn>().turn_on);
+            GetComponent<light_con>().light_change(!GetComponent<light_con>().turn_on);
         }
 
         if (Anima != null)

@@ -20,7 +20,7 @@ public class AmtMusic : AnimationControl {
         if (GetComponent<AudioSource>() != null)
         {
             AudioS = GameObject.Find("HouseInfo").GetComponent<AudioSource>();
-            if (FileStartCreate.languageGoEductaion == LanguageGoEducationalVersion.Chinese)
+            if (FileStartCreate.languageGoEductaion == LanguageGoEductaion.bChinese)
             {
                 AudioS.volume = 0.3f;
             }
@@ -35,7 +35,7 @@ public class AmtMusic : AnimationControl {
     {
         if (GameObject.Find("HouseInfo").GetComponent<AudioSource>().isPlaying)
         {
-            if (FileStartCreate.languageGoEductaion == LanguageGoEducationalVersion.Chinese)
+            if (FileStartCreate.languageGoEductaion == LanguageGoEductaion.bChinese)
             {
             GameObject.Find("HouseInfo").GetComponent<AudioSource>().volume = 0.1f;
             }
@@ -51,7 +51,7 @@ public class AmtMusic : AnimationControl {
         }
         else
         {
-            if (FileStartCreate.languageGoEductaion == LanguageGoEducationalVersion.Chinese)
+            if (FileStartCreate.languageGoEductaion == LanguageGoEductaion.bChinese)
             {
                 GameObject.Find("HouseInfo").GetComponent<AudioSource>().volume = 0.1f;
             }

@@ -18,7 +18,7 @@ public class AnimationControl : MonoBehaviour {
 			AudioS = GetComponent<AudioSource> ();
 			// Any language other than Chinese plays this object's audio at 0.3 volume, so these
 			// clips sound quieter there; Chinese plays at full volume.
-			if(FileStartCreate.languageGoEductaion != FileStartCreate.LanguageType.Chinese){
+			if(FileStartCreate.languageGoEductaion != LanguageGoEductaion.bChinese){
 				AudioS.volume = 0.3f;
 			}
 			else

@@ -13,8 +13,8 @@ public class CameraControl : MonoBehaviour {
 	void Start () {
 		// The start x depends on both the manager's scene and the static ST. Under waijing, an ST
 		// other than ToyShop, Shengdanwu or Main leaves the position unchanged.
-		if(GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().ST == SceneType.Main){
-		if(ST == SceneType.Main){
+		if(GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().ST == SceneType.MainScene){
+		if(ST == SceneType.MainScene){
 			this.transform.position = new Vector3(-0.6f, 0, -60);
 		}
 		else if(ST == SceneType.Home){
@@ -36,7 +36,7 @@ public class CameraControl : MonoBehaviour {
 			}
 			else if(ST == SceneType.Shengdanwu){
 				this.transform.position = new Vector3(-13, 0, -60);
-			}else if(ST == SceneType.Main){
+			}else if(ST == SceneType.MainScene){
 				this.transform.position = new Vector3(-13, 0, -60);
 			}
 		}
@@ -76,7 +76,7 @@ public class CameraControl : MonoBehaviour {
 					if(Open.GetComponent<UnityEngine.UI.Image>().color.a<=0)
 						Open.SetActive(false);
 				}
-			}else if(GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().ST == SceneType.Main){
+			}else if(GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().ST == SceneType.MainScene){
 				if (this.transform.position.x > 40f) {
 					Open.SetActive(true);
 					if(Open.GetComponent<UnityEngine.UI.Image>().color.a<1)

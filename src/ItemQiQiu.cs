@@ -27,7 +27,7 @@ public class ItemQiQiu : Item
 
     public override void TagsGround()
     {
-        if (GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().ST == StartArMode.Toss)
+        if (GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().ST == SceneType.waijing)
         {
             bfShootedObj = ShootedObj;
             ShootedObj = null;

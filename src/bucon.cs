@@ -68,15 +68,15 @@ public class bucon : MonoBehaviour {
            
                 if(jihuo=="A")
                 {
-                    testhttp.jihuoArr[0] = testhttp.jihuo.A;
+                    testhttp.jihuoArr[0] = global::jihuo.A;
                 }
                 if (jihuo == "B")
                 {
-                    testhttp.jihuoArr[1] = testhttp.jihuo.B;
+                    testhttp.jihuoArr[1] = global::jihuo.B;
                 }
                 if (jihuo == "C")
                 {
-                    testhttp.jihuoArr[2] = testhttp.jihuo.C;
+                    testhttp.jihuoArr[2] = global::jihuo.C;
                 }
             } 
 
@@ -157,9 +157,9 @@ public class bucon : MonoBehaviour {
     public void WriteData()
     {
       
-        testhttp.jihuoArr[0] = testhttp.jihuo.A;
-        testhttp.jihuoArr[1] = testhttp.jihuo.B;
-        testhttp.jihuoArr[2] = testhttp.jihuo.C;
+        testhttp.jihuoArr[0] = global::jihuo.A;
+        testhttp.jihuoArr[1] = global::jihuo.B;
+        testhttp.jihuoArr[2] = global::jihuo.C;
        
     }
 

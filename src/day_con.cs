@@ -84,7 +84,7 @@ public class day_con : MonoBehaviour
 			{
 				if (deng[i] != null)
 				{
-					deng[i].GetComponent<light_con>().light_change(isopen: true);
+					deng[i].GetComponent<light_con>().light_change(bTurnOn: true);
 				}
 			}
 		}
@@ -95,7 +95,7 @@ public class day_con : MonoBehaviour
 			{
 				if (deng[j] != null)
 				{
-					deng[j].GetComponent<light_con>().light_change(isopen: false);
+					deng[j].GetComponent<light_con>().light_change(bTurnOn: false);
 				}
 			}
 		}

@@ -15,37 +15,37 @@ public class moshi : MonoBehaviour {
         {
             switch (FileStartCreate.languageGoEductaion)
             {
-                case FileStartCreate.LanguageGoEductaion.bEnglish:
+                case LanguageGoEductaion.bEnglish:
                     GetComponent<Image>().sprite = sp[0];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bChinese:
+                case LanguageGoEductaion.bChinese:
                     GetComponent<Image>().sprite = sp[1];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bSpanish:
+                case LanguageGoEductaion.bSpanish:
                     GetComponent<Image>().sprite = sp[3];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bGerman:
+                case LanguageGoEductaion.bGerman:
                     GetComponent<Image>().sprite = sp[4];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bFrench:
+                case LanguageGoEductaion.bFrench:
                     GetComponent<Image>().sprite = sp[5];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bArabic:
+                case LanguageGoEductaion.bArabic:
                     GetComponent<Image>().sprite = sp[6];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bJapanese:
+                case LanguageGoEductaion.bJapanese:
                     GetComponent<Image>().sprite = sp[7];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bRussion:
+                case LanguageGoEductaion.bRussion:
                     GetComponent<Image>().sprite = sp[8];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bPortuguese:
+                case LanguageGoEductaion.bPortuguese:
                     GetComponent<Image>().sprite = sp[9];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bKorean:
+                case LanguageGoEductaion.bKorean:
                     GetComponent<Image>().sprite = sp[10];
                     break;
-                case FileStartCreate.LanguageGoEductaion.bThai:
+                case LanguageGoEductaion.bThai:
                     GetComponent<Image>().sprite = sp[11];
                     break;
 

@@ -13,56 +13,56 @@ public class playAudio : MonoBehaviour
 
         switch (FileStartCreate.language)
         {
-            case FileStartCreate.Language.English:
+            case Language.English:
                 As.clip = Ac[0];
                 As.enabled = true;
                 break;
-            case FileStartCreate.Language.Chinese:
+            case Language.Chinese:
                 As.clip = Ac[1];
                 As.enabled = true;
                
                 break;
-            case FileStartCreate.Language.Spanish:
+            case Language.Spanish:
                 As.clip = Ac[2];
                 As.enabled = true;
                
                 break;
-            case FileStartCreate.Language.German:
+            case Language.German:
                 As.clip = Ac[3];
                 As.enabled = true;
              
                 break;
-            case FileStartCreate.Language.French:
+            case Language.French:
                 As.clip = Ac[4];
                 As.enabled = true;
               
                 break;
-            case FileStartCreate.Language.Japanese:
+            case Language.Japanese:
                 As.clip = Ac[5];
                 As.enabled = true;
             
                 break;
-            case FileStartCreate.Language.Arabic:
+            case Language.Arabic:
                 As.clip = Ac[6];
                 As.enabled = true;
                
                 break;
-            case FileStartCreate.Language.Russian:
+            case Language.Russian:
                 As.clip = Ac[7];
                 As.enabled = true;
               
                 break;
-            case FileStartCreate.Language.Thai:
+            case Language.Thai:
                 As.clip = Ac[8];
                 As.enabled = true;
                 
                 break;
-            case FileStartCreate.Language.Portuguese:
+            case Language.Portuguese:
                 As.clip = Ac[9];
                 As.enabled = true;
                 
                 break;
-            case FileStartCreate.Language.Korean:
+            case Language.Korean:
                 As.clip = Ac[10];
                 As.enabled = true;
               
