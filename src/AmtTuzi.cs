@@ -10,10 +10,6 @@ public class AmtTuzi : AnimationControl
     int count;
     public override void ani_play()
     {
-        // Reset on every play, so the inspector value is never used: 0.5 seconds with an Animator,
-        // 0 without.
-        WaitTime = 0;
-
         if (AudioS != null)
         {
             AudioS.Play();

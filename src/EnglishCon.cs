@@ -40,12 +40,10 @@ public class EnglishCon : MonoBehaviour {
 			GetComponent<Image> ().SetNativeSize ();
 			}
 			break;
-		// In the branches from Spanish onward, both paths write to this object's own Image,
-		// whatever PChild holds.
 		case Language.Spanish:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[2];
-			GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[2];
+			PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[2];
 			GetComponent<Image> ().SetNativeSize ();
@@ -53,8 +51,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.German:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[3];
-			GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[3];
+			PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[3];
 			GetComponent<Image> ().SetNativeSize ();
@@ -62,8 +60,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.French:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[4];
-			GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[4];
+			PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[4];
 			GetComponent<Image> ().SetNativeSize ();
@@ -71,8 +69,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Japanese:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[5];
-			GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[5];
+			PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[5];
 			GetComponent<Image> ().SetNativeSize ();
@@ -80,8 +78,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Arabic:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[6];
-			GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[6];
+			PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[6];
 			GetComponent<Image> ().SetNativeSize ();
@@ -89,8 +87,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Russian:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[7];
-			GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[7];
+			PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[7];
 			GetComponent<Image> ().SetNativeSize ();
@@ -98,8 +96,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Thai:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[8];
-			GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[8];
+			PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[8];
 			GetComponent<Image> ().SetNativeSize ();
@@ -107,8 +105,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Portuguese:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[9];
-			GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[9];
+			PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[9];
 			GetComponent<Image> ().SetNativeSize ();
@@ -116,8 +114,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Korean:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[10];
-			GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[10];
+			PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[10];
 			GetComponent<Image> ().SetNativeSize ();
@@ -153,8 +151,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Spanish:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[2];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[2];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[2];
 			GetComponent<Image> ().SetNativeSize ();
@@ -162,8 +160,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.German:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[3];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[3];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[3];
 			GetComponent<Image> ().SetNativeSize ();
@@ -171,8 +169,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.French:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[4];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[4];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[4];
 			GetComponent<Image> ().SetNativeSize ();
@@ -180,8 +178,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Japanese:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[5];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[5];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[5];
 			GetComponent<Image> ().SetNativeSize ();
@@ -189,8 +187,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Arabic:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[6];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[6];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[6];
 			GetComponent<Image> ().SetNativeSize ();
@@ -198,8 +196,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Russian:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[7];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[7];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[7];
 			GetComponent<Image> ().SetNativeSize ();
@@ -207,8 +205,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Thai:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[8];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[8];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[8];
 			GetComponent<Image> ().SetNativeSize ();
@@ -216,8 +214,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Portuguese:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[9];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[9];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[9];
 			GetComponent<Image> ().SetNativeSize ();
@@ -225,8 +223,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Korean:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[10];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[10];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[10];
 			GetComponent<Image> ().SetNativeSize ();
@@ -261,8 +259,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Spanish:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[2];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[2];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[2];
 			GetComponent<Image> ().SetNativeSize ();
@@ -270,8 +268,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.German:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[3];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[3];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[3];
 			GetComponent<Image> ().SetNativeSize ();
@@ -279,8 +277,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.French:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[4];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[4];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[4];
 			GetComponent<Image> ().SetNativeSize ();
@@ -288,8 +286,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Japanese:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[5];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[5];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[5];
 			GetComponent<Image> ().SetNativeSize ();
@@ -297,8 +295,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Arabic:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[6];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[6];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[6];
 			GetComponent<Image> ().SetNativeSize ();
@@ -306,8 +304,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Russian:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[7];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[7];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[7];
 			GetComponent<Image> ().SetNativeSize ();
@@ -315,8 +313,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Thai:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[8];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[8];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[8];
 			GetComponent<Image> ().SetNativeSize ();
@@ -324,8 +322,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Portuguese:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[9];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[9];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[9];
 			GetComponent<Image> ().SetNativeSize ();
@@ -333,8 +331,8 @@ public class EnglishCon : MonoBehaviour {
 			break;
 		case Language.Korean:
 			if(PChild!=null){
-				GetComponent<Image>().overrideSprite=spr[10];
-				GetComponent<Image> ().SetNativeSize ();
+				PChild.GetComponent<Image>().overrideSprite=spr[10];
+				PChild.GetComponent<Image> ().SetNativeSize ();
 			}else{
 			GetComponent<Image>().overrideSprite=spr[10];
 			GetComponent<Image> ().SetNativeSize ();

@@ -86,7 +86,7 @@ public class Item : MonoBehaviour
 		ItemPo = transform.position;
 		if (ItemPosControl.LoadInfo(gameObject.name))
 		{
-			if (ItemPosControl.GetBoolChange())
+			if (ItemPosControl.GetBoolChange() && GameObject.Find(ItemPosControl.GetParName()) != null)
 			{
 				if (ItemPosControl.SP == StorePos.Left)
 				{

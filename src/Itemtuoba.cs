@@ -119,7 +119,7 @@ public class Itemtuoba : Item
         ItemPo = transform.position;
         if (ItemPosControl.LoadInfo(gameObject.name))
         {
-            if (ItemPosControl.GetBoolChange())
+            if (ItemPosControl.GetBoolChange() && GameObject.Find(ItemPosControl.GetParName()) != null)
             {
                 // StoreSite index 0 is the left hand, 1 the right and 2 any other slot, which gets
                 // no offset.

@@ -44,8 +44,7 @@ public class MonsterDataPrefabs : MonoBehaviour {
             StreamReader srFileName = new StreamReader(Application.persistentDataPath + "/PrefabsData/DataPrefabsMainScene.json");
             string data = srFileName.ReadLine();
             srFileName.Close();
-            // Only MainScene guards against an empty file, where ReadLine returns null. The other
-            // scenes call Split on the result directly.
+            // An empty file, where ReadLine returns null, is an empty list.
             if (data != null)
             {
                 LoadStringMain = data.Split('?');
@@ -61,10 +60,13 @@ public class MonsterDataPrefabs : MonoBehaviour {
             StreamReader srFileName = new StreamReader(Application.persistentDataPath + "/PrefabsData/DataPrefabsHome.json");
             string data = srFileName.ReadLine();
             srFileName.Close();
-            LoadStringHome = data.Split('?');
-            for (int i = 0; i < LoadStringHome.Length-1; i++)
+            if (data != null)
             {
-                StoreStringHome.Add(LoadStringHome[i]);
+                LoadStringHome = data.Split('?');
+                for (int i = 0; i < LoadStringHome.Length-1; i++)
+                {
+                    StoreStringHome.Add(LoadStringHome[i]);
+                }
             }
         }
         //School
@@ -73,10 +75,13 @@ public class MonsterDataPrefabs : MonoBehaviour {
             StreamReader srFileName = new StreamReader(Application.persistentDataPath + "/PrefabsData/DataPrefabsSchool.json");
             string data = srFileName.ReadLine();
             srFileName.Close();
-            LoadStringSchool = data.Split('?');
-            for (int i = 0; i < LoadStringSchool.Length-1; i++)
+            if (data != null)
             {
-                StoreStringSchool.Add(LoadStringSchool[i]);
+                LoadStringSchool = data.Split('?');
+                for (int i = 0; i < LoadStringSchool.Length-1; i++)
+                {
+                    StoreStringSchool.Add(LoadStringSchool[i]);
+                }
             }
         }
         //SuperMarket
@@ -85,10 +90,13 @@ public class MonsterDataPrefabs : MonoBehaviour {
             StreamReader srFileName = new StreamReader(Application.persistentDataPath + "/PrefabsData/DataPrefabsSuperMarket.json");
             string data = srFileName.ReadLine();
             srFileName.Close();
-            LoadStringSuperMarket = data.Split('?');
-            for (int i = 0; i < LoadStringSuperMarket.Length-1; i++)
+            if (data != null)
             {
-                StoreStringSuperMaket.Add(LoadStringSuperMarket[i]);
+                LoadStringSuperMarket = data.Split('?');
+                for (int i = 0; i < LoadStringSuperMarket.Length-1; i++)
+                {
+                    StoreStringSuperMaket.Add(LoadStringSuperMarket[i]);
+                }
             }
         }
         //ToyShop
@@ -97,10 +105,13 @@ public class MonsterDataPrefabs : MonoBehaviour {
             StreamReader srFileName = new StreamReader(Application.persistentDataPath + "/PrefabsData/DataPrefabsToyShop.json");
             string data = srFileName.ReadLine();
             srFileName.Close();
-            LoadStringToyShop = data.Split('?');
-            for (int i = 0; i < LoadStringToyShop.Length-1; i++)
+            if (data != null)
             {
-                StoreStringToyShop.Add(LoadStringToyShop[i]);
+                LoadStringToyShop = data.Split('?');
+                for (int i = 0; i < LoadStringToyShop.Length-1; i++)
+                {
+                    StoreStringToyShop.Add(LoadStringToyShop[i]);
+                }
             }
         }
         //Shengdnawu
@@ -109,10 +120,13 @@ public class MonsterDataPrefabs : MonoBehaviour {
             StreamReader srFileName = new StreamReader(Application.persistentDataPath + "/PrefabsData/DataPrefabsShengdanwu.json");
             string data = srFileName.ReadLine();
             srFileName.Close();
-            LoadStringShengdanwu = data.Split('?');
-            for (int i = 0; i < LoadStringShengdanwu.Length-1; i++)
+            if (data != null)
             {
-                StoreStringShengdanwu.Add(LoadStringShengdanwu[i]);
+                LoadStringShengdanwu = data.Split('?');
+                for (int i = 0; i < LoadStringShengdanwu.Length-1; i++)
+                {
+                    StoreStringShengdanwu.Add(LoadStringShengdanwu[i]);
+                }
             }
         }
         //Waijing
@@ -121,10 +135,13 @@ public class MonsterDataPrefabs : MonoBehaviour {
             StreamReader srFileName = new StreamReader(Application.persistentDataPath + "/PrefabsData/DataPrefabsWaijing.json");
             string data = srFileName.ReadLine();
             srFileName.Close();
-            LoadStringWaijing = data.Split('?');
-            for (int i = 0; i < LoadStringWaijing.Length-1; i++)
+            if (data != null)
             {
-                StoreStringWaijing.Add(LoadStringWaijing[i]);
+                LoadStringWaijing = data.Split('?');
+                for (int i = 0; i < LoadStringWaijing.Length-1; i++)
+                {
+                    StoreStringWaijing.Add(LoadStringWaijing[i]);
+                }
             }
         }
     }
@@ -298,7 +315,12 @@ public class MonsterDataPrefabs : MonoBehaviour {
     /// </summary>
     public void WriterData(string names,List<string> str)
     {
-        // An empty list never opens the file, so the previous contents remain on disk.
+        // An empty list empties the file, so the previous contents do not come back.
+        if (str.Count == 0)
+        {
+            StreamWriter sWriter = new StreamWriter(Application.persistentDataPath + "/PrefabsData/DataPrefabs" + names + ".json", false);
+            sWriter.Close();
+        }
         for (int i = 0; i < str.Count; i++)
         {
             if (i == 0)

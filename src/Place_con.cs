@@ -24,6 +24,10 @@ public class Place_con : MonoBehaviour {
 				child.GetComponent<show_dialog>().isFirst = false;
 			}
 		}
+		// An emptied slot is a change too, so the next item put back is spoken.
+		if (this.transform.childCount == 0) {
+			lastChildCnt = 0;
+		}
 		// The collider is turned back on once the slot is empty.
 		if(!collider.enabled && this.gameObject.transform.childCount == 0)
 		{

@@ -35,8 +35,7 @@ public class PrefabsManage : MonoBehaviour
             StreamReader file = new StreamReader(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsMainScene.json");
             string str = file.ReadLine();
             file.Close();
-            // A file with no line makes ReadLine return null; the later blocks have no such check
-            // and would throw on Split.
+            // A file with no line makes ReadLine return null: an empty list, not a name.
             if (str != null)
             {
                 // Each record ends with '?', so Split leaves an empty last element; loops stop at
@@ -53,10 +52,13 @@ public class PrefabsManage : MonoBehaviour
             StreamReader file = new StreamReader(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsHome.json");
             string str = file.ReadLine();
             file.Close();
-            LoadStringHome = str.Split('?');
-            for (int i = 0; i < LoadStringHome.Length - 1; i++)
+            if (str != null)
             {
-                StoreStringHome.Add(LoadStringHome[i]);
+                LoadStringHome = str.Split('?');
+                for (int i = 0; i < LoadStringHome.Length - 1; i++)
+                {
+                    StoreStringHome.Add(LoadStringHome[i]);
+                }
             }
         }
         if (File.Exists(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsSchool.json"))
@@ -64,10 +66,13 @@ public class PrefabsManage : MonoBehaviour
             StreamReader file = new StreamReader(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsSchool.json");
             string str = file.ReadLine();
             file.Close();
-            LoadStringSchool = str.Split('?');
-            for (int i = 0; i < LoadStringSchool.Length - 1; i++)
+            if (str != null)
             {
-                StoreStringSchool.Add(LoadStringSchool[i]);
+                LoadStringSchool = str.Split('?');
+                for (int i = 0; i < LoadStringSchool.Length - 1; i++)
+                {
+                    StoreStringSchool.Add(LoadStringSchool[i]);
+                }
             }
         }
         if (File.Exists(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsSuperMarket.json"))
@@ -75,10 +80,13 @@ public class PrefabsManage : MonoBehaviour
             StreamReader file = new StreamReader(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsSuperMarket.json");
             string str = file.ReadLine();
             file.Close();
-            LoadStringSuperMarket = str.Split('?');
-            for (int i = 0; i < LoadStringSuperMarket.Length - 1; i++)
+            if (str != null)
             {
-                StoreStringSuperMaket.Add(LoadStringSuperMarket[i]);
+                LoadStringSuperMarket = str.Split('?');
+                for (int i = 0; i < LoadStringSuperMarket.Length - 1; i++)
+                {
+                    StoreStringSuperMaket.Add(LoadStringSuperMarket[i]);
+                }
             }
         }
         if (File.Exists(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsToyShop.json"))
@@ -86,10 +94,13 @@ public class PrefabsManage : MonoBehaviour
             StreamReader file = new StreamReader(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsToyShop.json");
             string str = file.ReadLine();
             file.Close();
-            LoadStringToyShop = str.Split('?');
-            for (int i = 0; i < LoadStringToyShop.Length - 1; i++)
+            if (str != null)
             {
-                StoreStringToyShop.Add(LoadStringToyShop[i]);
+                LoadStringToyShop = str.Split('?');
+                for (int i = 0; i < LoadStringToyShop.Length - 1; i++)
+                {
+                    StoreStringToyShop.Add(LoadStringToyShop[i]);
+                }
             }
         }
 
@@ -98,10 +109,13 @@ public class PrefabsManage : MonoBehaviour
             StreamReader file = new StreamReader(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsShengdanwu.json");
             string str = file.ReadLine();
             file.Close();
-            LoadStringShengdanwu = str.Split('?');
-            for (int i = 0; i < LoadStringShengdanwu.Length - 1; i++)
+            if (str != null)
             {
-                StoreStringShengdanwu.Add(LoadStringShengdanwu[i]);
+                LoadStringShengdanwu = str.Split('?');
+                for (int i = 0; i < LoadStringShengdanwu.Length - 1; i++)
+                {
+                    StoreStringShengdanwu.Add(LoadStringShengdanwu[i]);
+                }
             }
         }
 
@@ -110,10 +124,13 @@ public class PrefabsManage : MonoBehaviour
             StreamReader file = new StreamReader(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabsWaijing.json");
             string str = file.ReadLine();
             file.Close();
-            LoadStringWaijing = str.Split('?');
-            for (int i = 0; i < LoadStringWaijing.Length - 1; i++)
+            if (str != null)
             {
-                StoreStringWaijing.Add(LoadStringWaijing[i]);
+                LoadStringWaijing = str.Split('?');
+                for (int i = 0; i < LoadStringWaijing.Length - 1; i++)
+                {
+                    StoreStringWaijing.Add(LoadStringWaijing[i]);
+                }
             }
         }
 
@@ -439,11 +456,15 @@ public class PrefabsManage : MonoBehaviour
 
     /// <summary>
     /// Opening with append false on the first entry wipes the old file, and every later entry is
-    /// appended. An empty list opens nothing, so the old file stays on disk and its names come back
-    /// at the next start.
+    /// appended. An empty list empties the file, so names moved out of the scene do not come back.
     /// </summary>
     public void WriterData(string names, List<string> str)
     {
+        if (str.Count == 0)
+        {
+            StreamWriter writer = new StreamWriter(Application.persistentDataPath + "/PrefabsData/" + "DataPrefabs" + names + ".json", false);
+            writer.Close();
+        }
         for (int i = 0; i < str.Count; i++)
         {
             if (i == 0)

@@ -79,9 +79,6 @@ public class TimeStart1 : MonoBehaviour
     public void StartOrStopTime()
     {
         PublicStaticTime.isButton = true;
-        // Every press overwrites the picked duration with 10 s, so a start always counts down from
-        // 00:10.
-        PublicStaticTime.lastTime = 10;
         PublicStaticTime.startNumber++;
         if (PublicStaticTime.startNumber == 1)
         {

@@ -8,9 +8,8 @@ using UnityEngine.UI;
 public class Timer : MonoBehaviour
 {
     /// <summary>
-    /// Hidden in the Inspector, so it must be set from code before lastTime first goes above zero.
+    /// The text that shows the countdown, set in the Inspector.
     /// </summary>
-    [HideInInspector]
     public Text time;
     public GameObject image;
     void Start()

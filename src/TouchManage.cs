@@ -610,12 +610,11 @@ public class TouchManage : MonoBehaviour
 							Moveqiu.ismove = true;
 							break;
 						}
-						// Resets only when the touch ended on a target. A touch that hit nothing
-						// leaves TouchTime accumulated for the next press.
-						TouchTime = 0;
 						target[i] = null;
 						
 					}
+					// Every ended touch resets the press time, on a target or not.
+					TouchTime = 0;
 				}
 			}
 

@@ -77,10 +77,6 @@ public class Yindao : MonoBehaviour
         // contents are never read.
         if (!File.Exists(Application.persistentDataPath + "/_pic/" + SceneName + ".json"))
         {
-            // The write fails if the _pic folder does not exist, so that folder must already be
-            // there.
-            StreamWriter sw = new StreamWriter(Application.persistentDataPath + "/_pic/" + SceneName + ".json", true);
-            sw.Close();
             // A zero delay defers the call to a later frame, after every Start has run.
             Invoke("WaitPlayAnimat", 0);
         }
@@ -92,10 +88,14 @@ public class Yindao : MonoBehaviour
     }
     public void WaitPlayAnimat()
     {
-        // With bGoEductaion false the marker is still written, so the guide never shows for this
-        // scene.
+        // The marker is written only when the guide is shown, so a play-mode visit leaves it for
+        // a later education-mode visit.
         if (FileStartCreate.bGoEductaion == true)
         {
+            // The write fails if the _pic folder does not exist, so that folder must already be
+            // there.
+            StreamWriter sw = new StreamWriter(Application.persistentDataPath + "/_pic/" + SceneName + ".json", true);
+            sw.Close();
             am.SetBool("go", true);
             Objs.SetActive(true);
             As.Play();

@@ -83,8 +83,22 @@ namespace UnityEngine
         internal static void Wake(Component c)
         {
             if (building > 0 || c.go.asset || c.destroyed) return;
-            if (!c.awoken) { c.awoken = true; Send(c, "Awake"); }
+            if (!c.awoken) { c.awoken = true; Deserialize(c); Send(c, "Awake"); }
             if (c is Behaviour b && b.enabled && !b.enabledCalled && c.go.activeInHierarchy) { b.enabledCalled = true; Send(b, "OnEnable"); }
+        }
+        /// <summary>As Unity's serializer leaves them: no inspector field of a script is null (arrays and lists empty, strings "", [Serializable] classes made).</summary>
+        static void Deserialize(Component c)
+        {
+            for (var t = c.GetType(); t.Assembly != typeof(Engine).Assembly; t = t.BaseType)
+                foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    if (!(f.IsPublic || f.GetCustomAttribute<SerializeField>() != null) || f.Attributes.HasFlag(FieldAttributes.NotSerialized) || f.GetValue(c) != null) continue;
+                    Type ft = f.FieldType;
+                    if (ft == typeof(string)) f.SetValue(c, "");
+                    else if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                    else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
+                    else if (ft.IsClass && ft.IsSerializable && !typeof(Object).IsAssignableFrom(ft) && ft.GetConstructor(Type.EmptyTypes) != null) f.SetValue(c, Activator.CreateInstance(ft));
+                }
         }
         internal static void Disable(Component c)
         {
