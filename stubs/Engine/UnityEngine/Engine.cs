@@ -221,6 +221,7 @@ namespace UnityEngine
         {
             var g = new GameObject(src.name + (map.Count == 0 ? "(Clone)" : "")) { tag = src.tag, layer = src.layer };
             g.activeSelf_ = src.activeSelf_;
+            if (src.transform is RectTransform) g.AddComponent(typeof(RectTransform));
             map[src] = g; map[src.transform] = g.transform;
             g.transform.localPosition = src.transform.localPosition;
             g.transform.localRotation = src.transform.localRotation;

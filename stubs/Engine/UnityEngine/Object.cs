@@ -49,7 +49,7 @@ namespace UnityEngine
         internal bool activeSelf_ = true, keep, asset;
         public string tag { get; set; } = "Untagged";
         public int layer;
-        public Transform transform { get; }
+        public Transform transform { get; internal set; }
         public GameObject gameObject => this;
 
         public GameObject() : this("New Game Object") { }
@@ -78,6 +78,8 @@ namespace UnityEngine
         public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
         public Component AddComponent(Type t)
         {
+            if (t == typeof(RectTransform) || typeof(EventSystems.UIBehaviour).IsAssignableFrom(t)) RectTransform.Replace(this);
+            if (t == typeof(RectTransform)) return transform;
             var c = (Component)Activator.CreateInstance(t);
             Attach(c);
             if (activeInHierarchy) Engine.Wake(c);

@@ -8,7 +8,7 @@ namespace UnityEngine
 
     public class Transform : Component, IEnumerable
     {
-        Transform parent_;
+        internal Transform parent_;
         internal readonly List<Transform> children = new List<Transform>();
         public Vector3 localPosition = Vector3.zero;
         public Quaternion localRotation = Quaternion.identity;
