@@ -55,15 +55,18 @@ namespace UnityEngine
         }
 
         /// <summary>A file as the asset Unity would import it as: text, sound or picture.</summary>
-        internal static Object FromFile(string file, Type type)
+        internal static Object FromFile(string file, Type type) => FromBytes(Path.GetFileName(file), File.ReadAllBytes(file), type);
+
+        /// <summary>A file's name and content as the asset Unity would import it as (AssetBundle uses this too).</summary>
+        internal static Object FromBytes(string file, byte[] bytes, Type type)
         {
             string name = Path.GetFileNameWithoutExtension(file);
             Object asset = Path.GetExtension(file).ToLowerInvariant() switch
             {
-                ".txt" or ".json" or ".bytes" or ".csv" or ".xml" => new TextAsset(File.ReadAllText(file)) { name = name },
-                ".wav" => AudioClip.FromWav(name, File.ReadAllBytes(file)),
-                ".png" when type == typeof(Sprite) => Sprite.Create(Texture2D.FromPng(name, File.ReadAllBytes(file))),
-                ".png" => Texture2D.FromPng(name, File.ReadAllBytes(file)),
+                ".txt" or ".json" or ".bytes" or ".csv" or ".xml" => new TextAsset(new StreamReader(new MemoryStream(bytes)).ReadToEnd()) { name = name },
+                ".wav" => AudioClip.FromWav(name, bytes),
+                ".png" when type == typeof(Sprite) => Sprite.Create(Texture2D.FromPng(name, bytes)),
+                ".png" => Texture2D.FromPng(name, bytes),
                 _ => null,
             };
             return asset != null && type.IsInstanceOfType(asset) ? asset : null;
