@@ -7,9 +7,6 @@ public class SceneData
     string SceneName;
     string DataName;
     bool isHouse;
-    /// <summary>
-    /// isMonster is not copied by AllGet.
-    /// </summary>
     public bool isMonster;
     public SceneData()
     {
@@ -42,6 +39,7 @@ public class SceneData
         temp.SetDataName(DataName);
         temp.SetSceneName(SceneName);
         temp.SetBoolHouse(isHouse);
+        temp.isMonster = isMonster;
         return temp;
     }
     //房子判断

@@ -334,12 +334,15 @@ public class Scene_Manager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Records which scene to return to from AR. MainScene and unlisted types leave ARBack
-	/// untouched, so any earlier value stays in place.
+	/// Records which scene to return to from AR; from MainScene there is no house to return to.
 	/// </summary>
 	public void ishouse()
 	{
-		if (pm.ST != SceneType.MainScene)
+		if (pm.ST == SceneType.MainScene)
+		{
+			ARBack.isHouse = false;
+		}
+		else
 		{
 			switch (pm.ST)
 			{
