@@ -30,6 +30,7 @@ namespace UnityEngine
         {
             Live.Clear(); Routines.Clear(); Invokes.Clear(); destroyQueue.Clear(); Errors.Clear();
             SceneManager.Reset(); Time.Reset();
+            Input.Reset(); Physics.Reset();
             BeforeUpdate = null; AfterFrame = null;
         }
 
@@ -47,8 +48,10 @@ namespace UnityEngine
         public static void Step(float seconds = 1 / 30f)
         {
             Time.Advance(seconds);
+            Input.NextFrame();
             foreach (var b in Behaviours()) if (b.enabled && !b.started) { b.started = true; Send(b, "Start"); }
             foreach (var b in Behaviours()) if (b.enabled) Send(b, "FixedUpdate");
+            Physics.Step();
             Resume(r => r.waitingOn is WaitForFixedUpdate);
             BeforeUpdate?.Invoke();
             foreach (var b in Behaviours()) if (b.enabled && b.started) Send(b, "Update");
