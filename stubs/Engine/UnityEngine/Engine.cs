@@ -84,13 +84,14 @@ namespace UnityEngine
         {
             if (building > 0 || c.go.asset || c.destroyed) return;
             if (!c.awoken) { c.awoken = true; Send(c, "Awake"); }
-            if (c is Behaviour b && b.enabled && !b.enabledCalled && c.go.activeInHierarchy) { b.enabledCalled = true; Send(b, "OnEnable"); }
+            if ((!(c is Behaviour b) || b.enabled) && !c.enabledCalled && c.go.activeInHierarchy) { c.enabledCalled = true; Send(c, "OnEnable"); c.Enabled(); }
         }
         internal static void Disable(Component c)
         {
             if (!c.enabledCalled) return;
             c.enabledCalled = false;
             Send(c, "OnDisable");
+            c.Disabled();
         }
         internal static void Activate(GameObject g)
         {

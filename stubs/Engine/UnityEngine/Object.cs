@@ -146,6 +146,9 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive = false) => go.GetComponentsInChildren<T>(includeInactive);
         public T GetComponentInParent<T>() => go.GetComponentInParent<T>();
         public void SendMessage(string method, object value = null, SendMessageOptions o = SendMessageOptions.RequireReceiver) => go.SendMessage(method, value, o);
+        /// <summary>Engine hooks for built-in components (an AudioSource plays on awake): enabled and active, or no longer.</summary>
+        internal virtual void Enabled() { }
+        internal virtual void Disabled() { }
     }
 
     public class Behaviour : Component

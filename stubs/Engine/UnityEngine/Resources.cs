@@ -96,7 +96,7 @@ namespace UnityEngine
         public int height { get; protected set; }
     }
 
-    public class Texture2D : Texture
+    public partial class Texture2D : Texture
     {
         internal byte[] data;
         public Texture2D(int width, int height) { this.width = width; this.height = height; }
