@@ -87,7 +87,7 @@ namespace UnityEngine
         {
             if (building > 0 || c.go.asset || c.destroyed) return;
             if (!c.awoken) { c.awoken = true; Deserialize(c); Send(c, "Awake"); }
-            if (c is Behaviour b && b.enabled && !b.enabledCalled && c.go.activeInHierarchy) { b.enabledCalled = true; Send(b, "OnEnable"); }
+            if ((!(c is Behaviour b) || b.enabled) && !c.enabledCalled && c.go.activeInHierarchy) { c.enabledCalled = true; Send(c, "OnEnable"); c.Enabled(); }
         }
         /// <summary>As Unity's serializer leaves them: no inspector field of a script is null (arrays and lists empty, strings "", [Serializable] classes made).</summary>
         static void Deserialize(Component c)
@@ -108,6 +108,7 @@ namespace UnityEngine
             if (!c.enabledCalled) return;
             c.enabledCalled = false;
             Send(c, "OnDisable");
+            c.Disabled();
         }
         internal static void Activate(GameObject g)
         {
