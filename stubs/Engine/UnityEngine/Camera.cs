@@ -5,6 +5,7 @@ namespace UnityEngine
 {
     public partial class Camera : Behaviour
     {
+        public RenderTexture targetTexture;
         const float near = 0.3f;
         /// <summary>Lens settings, as the scene sets them (Unity's defaults).</summary>
         public bool orthographic { get; set; }
