@@ -62,7 +62,7 @@ public class DoorCon : MonoBehaviour {
 	}
 
 	public void GoHouse() {
-		playaudio1.isClose = true;
+		CloseScript.isClose = true;
 		GameObject.Find ("HouseInfo").GetComponent<AudioSource> ().Pause ();
 		GetComponent<BoxCollider> ().enabled = false;
 		Camera.main.GetComponent<MaskScript> ().go = true;
