@@ -32,6 +32,44 @@ public abstract class Scene : IDisposable
         return c;
     }
 
+    /// <summary>An orthographic "Main Camera" tagged MainCamera, as the game's scenes have.</summary>
+    protected static Camera MainCamera(Vector3 position, float size = 5)
+    {
+        Camera cam = null;
+        Engine.Build(() =>
+        {
+            var go = new GameObject("Main Camera") { tag = "MainCamera" };
+            go.transform.position = position;
+            cam = go.AddComponent<Camera>();
+            cam.orthographic = true;
+            cam.orthographicSize = size;
+        });
+        return cam;
+    }
+
+    /// <summary>The screen point where Camera.main shows a world point.</summary>
+    protected static Vector2 ScreenPoint(Vector3 world)
+    {
+        Vector3 v = Camera.main.WorldToViewportPoint(world);
+        return new Vector2(v.x * UnityEngine.Screen.width, v.y * UnityEngine.Screen.height);
+    }
+
+    /// <summary>One frame of a one-finger touch at a world point.</summary>
+    protected static void Touch(Vector3 world, TouchPhase phase, Vector2 delta = default)
+    {
+        Input.SetTouches(new Touch { fingerId = 0, position = ScreenPoint(world), deltaPosition = delta, phase = phase });
+        Engine.Step();
+    }
+
+    /// <summary>A quick tap: the finger goes down and up on the next frame.</summary>
+    protected static void Tap(Vector3 world)
+    {
+        Touch(world, TouchPhase.Began);
+        Touch(world, TouchPhase.Ended);
+        Input.SetTouches();
+        Engine.Step();
+    }
+
     public void Dispose()
     {
         Engine.Reset();
