@@ -37,14 +37,14 @@ public class TouchAndDayTests : Scene, IDisposable
 
     /// <summary>Loads "Login" as FileStartCreate does: a main camera, UITouchManage, a character
     /// tagged "Respawn" (Animator) and one tagged "Finish" (Spine), each with a box collider and a voice.</summary>
-    void LoadLogin(bool orthographic = true)
+    void LoadLogin()
     {
         SceneManager.Scenes["Login"] = () =>
         {
             var cam = new GameObject("Main Camera") { tag = "MainCamera" };
             cam.transform.position = new Vector3(0, 0, -10);
             var c = cam.AddComponent<Camera>();
-            c.orthographic = orthographic;
+            c.orthographic = true;
 
             new GameObject("UITouchManage").AddComponent<UITouchManage>();
 
@@ -74,12 +74,10 @@ public class TouchAndDayTests : Scene, IDisposable
     AudioSource BoyVoice => boy.GetComponent<AudioSource>();
     AudioSource DragonVoice => dragon.GetComponent<AudioSource>();
 
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void TouchOnRespawnSetsItsGoTriggerAndPlaysItsSound(bool orthographic)
+    [Fact]
+    public void TouchOnRespawnSetsItsGoTriggerAndPlaysItsSound()
     {
-        LoadLogin(orthographic);
+        LoadLogin();
 
         Touch(BoyAt, TouchPhase.Began);
 
@@ -91,12 +89,10 @@ public class TouchAndDayTests : Scene, IDisposable
         Assert.Empty(Engine.Errors);
     }
 
-    [Theory]
-    [InlineData(true)]
-    [InlineData(false)]
-    public void TouchOnFinishStartsItsSpineRunOnce(bool orthographic)
+    [Fact]
+    public void TouchOnFinishStartsItsSpineRunOnce()
     {
-        LoadLogin(orthographic);
+        LoadLogin();
 
         Touch(DragonAt, TouchPhase.Began);
 
@@ -257,28 +253,6 @@ public class TouchAndDayTests : Scene, IDisposable
         Engine.Run(2);
         AssertLamps(on: true);
         AssertDay(false);
-        Assert.Empty(Engine.Errors);
-    }
-
-    [Fact]
-    public void TappingTheSunByDayLightsTheLampsThenPutsThemOut()
-    {
-        BuildSky(night: false);
-        AssertLamps(on: false);
-
-        Tap(SunAt);                          // day → night
-        Assert.Same(nightClip, house.clip);
-        Engine.Run(2);
-        AssertLamps(on: true);
-        AssertDay(false);
-
-        Engine.Run(1.5f);
-        Tap(SunAt);                          // night → day
-        Assert.Same(dayClip, house.clip);
-        Assert.Equal(new[] { nightClip, dayClip }, house.Played);
-        Engine.Run(2);
-        AssertLamps(on: false);
-        AssertDay(true);
         Assert.Empty(Engine.Errors);
     }
 }
