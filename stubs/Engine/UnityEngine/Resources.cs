@@ -9,6 +9,8 @@ namespace UnityEngine
     public static class Resources
     {
         static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
+        /// <summary>Files already imported: as in Unity, loading the same asset again gives the same object.</summary>
+        static readonly Dictionary<(string, bool), Object> loaded = new Dictionary<(string, bool), Object>();
         static string root;
 
         /// <summary>The Assets folder: the nearest one above the working folder or the program, unless a test points elsewhere.</summary>
@@ -37,7 +39,7 @@ namespace UnityEngine
             Engine.Live.Remove(g);
             foreach (Transform t in g.transform) MarkAsset(t.gameObject);
         }
-        public static void Clear() => registered.Clear();
+        public static void Clear() { registered.Clear(); loaded.Clear(); }
 
         public static Object Load(string path) => Load(path, typeof(Object));
         public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
@@ -48,8 +50,10 @@ namespace UnityEngine
             if (!Directory.Exists(dir)) return null;
             foreach (var file in Directory.GetFiles(dir, Path.GetFileName(path) + ".*").OrderBy(f => f))
             {
-                var asset = FromFile(file, type);
-                if (asset != null) return asset;
+                bool sprite = type == typeof(Sprite);
+                if (!loaded.TryGetValue((file, sprite), out var asset))
+                    loaded[(file, sprite)] = asset = FromFile(file, sprite ? type : typeof(Object));
+                if (asset != null && type.IsInstanceOfType(asset)) return asset;
             }
             return null;
         }
