@@ -12,8 +12,9 @@ public class Moveqiu : MonoBehaviour {
 		obj.name = gameObject.name;
 	}
 
-	//松手
+	//松手：积木变回原来大小（TouchManage 对这种积木不调用 ChangeLittle）
 	public void OnDown() {
 		ismove = true;
+		StartCoroutine(GetComponent<jimuItem>().ChangeLittle());
 	}
 }
