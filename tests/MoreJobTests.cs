@@ -1,0 +1,253 @@
+using System;
+using System.IO;
+using HighlightingSystem;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class MoreJobTests : Scene
+{
+    /// <summary>MaskScript keeps touches off for the first second of a scene, and uncovers it by about 1.6 s.</summary>
+    const float Settle = 2;
+
+    public MoreJobTests()
+    {
+        CameraControl.ST = SceneType.MainScene;
+        ImaCon.isRefesh = false;
+        wawaji.ques.Clear();
+        Global.GetInstance().LoadName = "";
+    }
+
+    /// <summary>A play scene as TouchManage needs it: "Main Camera" with CameraControl, TouchManage and MaskScript; a
+    /// 100-unit ground "HouseInfo" with its looping music; PrefabsManage for the scene type; the saved-data folders.</summary>
+    void Room(SceneType st = SceneType.MainScene)
+    {
+        Directory.CreateDirectory(Path.Combine(Data, "item_json"));
+        Directory.CreateDirectory(Path.Combine(Data, "PrefabsData"));
+        Engine.Build(() =>
+        {
+            var cam = MainCamera(new Vector3(0, 0, -60)).gameObject;
+            cam.AddComponent<CameraControl>();
+            cam.AddComponent<TouchManage>().mask = ~0;
+            var m = cam.AddComponent<MaskScript>();
+            (m.m_material, m.The_mask, m.rollSpeed) = (new Material(), new GameObject("mask"), 0.04f);
+            var ground = new GameObject("HouseInfo") { tag = "Ground" };
+            ground.transform.position = new Vector3(0, 0, 10);
+            ground.AddComponent<BoxCollider>().size = new Vector3(100, 20, 1);
+            var music = ground.AddComponent<AudioSource>();
+            (music.clip, music.loop) = (AudioClip.Create("bgm", 60), true);
+            ground.AddComponent<HouseInfo>();
+            new GameObject("PrefabsManage").AddComponent<PrefabsManage>().ST = st;
+        });
+    }
+
+    /// <summary>A tagged unit box at x on the z = 0 plane, with the script T.</summary>
+    static T Prop<T>(string tag, float x, Action<T> set) where T : Component => Make<T>(tag, c =>
+    {
+        c.tag = tag;
+        c.transform.position = new Vector3(x, 0, 0);
+        c.gameObject.AddComponent<BoxCollider>();
+        set(c);
+    });
+
+    [Fact]
+    public void TappedPropsToggleTheLightAndTheMusicAndCycleTheSprites()
+    {
+        Room();
+        Engine.Run(Settle);
+        var lamp = Prop<AmtLight>("Animation", -6, a =>
+        {
+            a.back_time = 0.5f;
+            a.gameObject.AddComponent<light_con>().the_light = a.gameObject.AddComponent<ScylaVioderer>();
+        });
+        var radio = Prop<AmtMusic>("Animation", -2, a => { a.back_time = 0.5f; a.gameObject.AddComponent<Animator>(); });
+        Sprite s0 = new Sprite(), s1 = new Sprite();
+        var poster = Prop<AmtChangeSprite>("Animation", 2, a => { a.sprites = new[] { s0, s1 }; a.gameObject.AddComponent<ScylaVioderer>(); });
+        var light = lamp.GetComponent<ScylaVioderer>();
+        var bgm = GameObject.Find("HouseInfo").GetComponent<AudioSource>();
+        void TapAll() { foreach (Component c in new Component[] { lamp, radio, poster }) Tap(c.transform.position); Engine.Run(1); }
+
+        TapAll();
+        Assert.True(light.color.a <= 0);
+        Assert.False(bgm.isPlaying);
+        Assert.Same(s0, poster.GetComponent<ScylaVioderer>().sprite);
+        TapAll();
+        Assert.True(light.color.a > 0.99f);
+        Assert.True(bgm.isPlaying);
+        Assert.Same(s1, poster.GetComponent<ScylaVioderer>().sprite);
+        Tap(poster.transform.position);
+        Assert.Same(s0, poster.GetComponent<ScylaVioderer>().sprite);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ASwipeOnTheGroundPansTheCameraWithinItsClampsAndCoastsAfterRelease()
+    {
+        Room();
+        Engine.Run(Settle);
+        var cam = Camera.main.transform;
+        Vector3 p = cam.position + Vector3.down * 3;
+        float start = cam.position.x;
+        Touch(p, TouchPhase.Began);
+        for (int i = 0; i < 3; i++) Touch(p, TouchPhase.Moved, new Vector2(-100, 0));
+        float released = cam.position.x;
+        Touch(p, TouchPhase.Ended);
+        Engine.Run(3);
+        Assert.True(released > start + 4, $"{start} -> {released}");
+        Assert.True(cam.position.x > released + 4, $"{released} -> {cam.position.x}");
+
+        p = cam.position + Vector3.down * 3;
+        Touch(p, TouchPhase.Began);
+        Touch(p, TouchPhase.Moved, new Vector2(-10000, 0));
+        Touch(p, TouchPhase.Ended);
+        Engine.Run(1);
+        Assert.Equal(50 - 9.6f, cam.position.x, 3);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ATappedDoorMasksTheScreenAndLoadsItsHouseWithTheCameraByThatDoor()
+    {
+        SceneManager.Scenes["MainScene"] = () => Room();
+        Room(SceneType.Home);
+        Engine.Run(Settle);
+        var door = Prop<DoorCon>("Door", 3, d => (d.HouseName, d.DoorST) = ("MainScene", SceneType.Home));
+        var mask = Camera.main.GetComponent<MaskScript>().The_mask;
+        Assert.False(mask.activeSelf);
+
+        Tap(door.transform.position);
+        Engine.Step();
+        Assert.True(mask.activeSelf);
+        Engine.Run(0.6f);
+        Assert.Empty(SceneManager.Loaded);
+        Engine.Run(0.2f);
+        Assert.Equal(new[] { "MainScene" }, SceneManager.Loaded);
+        Engine.Step();
+        Assert.Equal(-20, Camera.main.transform.position.x);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void OnlyTheRightPictureOpensTheParentsNextPage()
+    {
+        ParentChoose.num = 1;
+        GameObject page = null, next = null;
+        Engine.Build(() => { page = new GameObject("page"); next = new GameObject("next"); next.SetActive(false); });
+        ParentClick Picture(int n) => Make<ParentClick>("picture", p =>
+        {
+            (p.nums, p.parents, p.nextParents, p.clips) = (n, page, next, new[] { AudioClip.Create("yes", 1), AudioClip.Create("no", 1) });
+            (p.MyAni, p.AuSou) = (p.gameObject.AddComponent<Animator>(), p.gameObject.AddComponent<AudioSource>());
+        });
+        ParentClick wrong = Picture(0), right = Picture(1);
+
+        wrong.click();
+        Engine.Run(1);
+        Assert.True(page.activeSelf);
+        Assert.False(next.activeSelf);
+        Assert.Equal(new[] { "isTri" }, wrong.MyAni.Triggers);
+        right.click();
+        Engine.Run(0.4f);
+        Assert.False(page.activeSelf);
+        Assert.True(next.activeSelf);
+    }
+
+    [Fact]
+    public void AThreeSecondPressOnTheParentsPanelResetsTheSavedData()
+    {
+        string saved = Path.Combine(Data, "item_json", "item_ball.json");
+        Directory.CreateDirectory(Path.GetDirectoryName(saved));
+        File.WriteAllText(saved, "{}");
+        Make<refresh>("Main Camera", r => (r.TA1, r.TA2, r.TA3, r.TA4) = (new TextAsset(""), new TextAsset("bed?"), new TextAsset(""), new TextAsset("")));
+        var ui = Make<LoadUI>("LoadUI", l =>
+        {
+            (l.objs, l.parent, l.child, l.ScrollCon) = (new GameObject("lock"), new GameObject("left"), new GameObject("right"), new GameObject("scroll"));
+            l.parent.AddComponent<RectTransform>();
+            l.child.AddComponent<RectTransform>();
+            l.ScrollCon.AddComponent<UnityEngine.UI.ScrollRect>();
+        });
+
+        ui.OnPointerDown(new PointerEventData());
+        ui.OnPressSet(); // what the long-press event calls in the scene
+        Engine.Run(2.9f);
+        Assert.True(File.Exists(saved));
+        Engine.Run(1.7f);
+        Assert.False(File.Exists(saved));
+        Assert.Equal("bed?", Read("PrefabsData/DataPrefabsHome.json"));
+        Assert.False(ui.gameObject.activeSelf);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AGiftBoxTappedThreeTimesOpensAGiftThatTakesItsPlaceInTheWaijingList()
+    {
+        Room(SceneType.waijing);
+        Engine.Run(Settle);
+        var list = GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().StoreStringWaijing;
+        list.Add("liwuhe");
+        GameObject gift = null;
+        var box = Prop<Itemliwuhe_03>("Item", 0, b =>
+        {
+            b.name = "liwuhe";
+            gift = new GameObject("liwu_car");
+            gift.transform.SetParent(b.transform);
+            gift.AddComponent<Itemliwu_03>();
+            gift.SetActive(false);
+            (b.islianji, b.WaitTime, b.smoke, b.pos, b.ChildObj) = (true, 0.5f, new GameObject("smoke"), b.gameObject, new[] { gift });
+            b.psPar = new GameObject("sparks").transform;
+        });
+        Engine.Step();
+
+        Tap(box.transform.position);
+        Tap(box.transform.position);
+        Engine.Run(1);
+        Assert.False(gift.activeSelf);
+        Tap(box.transform.position);
+        Engine.Run(0.6f);
+        Assert.True(gift.activeSelf);
+        Assert.Equal(new[] { "liwu_car" }, list);
+        Engine.Run(1);
+        Assert.True(box == null);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void TheClawMachineKeepsAtMostNineteenBears()
+    {
+        var machine = Make<wawaji>("wawaji", w => (w.ins_pos, w.bear_doll) = (w.transform, new GameObject("bear")));
+        for (int i = 0; i < 25; i++) { machine.ins_doll(); Engine.Step(); }
+        Assert.Equal(19, machine.transform.childCount);
+    }
+
+    [Fact]
+    public void FlashingStartsAfterItsDelayAndConstantHighlightingAtOnce()
+    {
+        var flashing = Make<FlashingController>("star", f => f.flashingDelay = 1);
+        var constant = Make<ConstantHighlighting>("tree");
+        Engine.Step();
+        Assert.True(constant.GetComponent<Highlighter>().constant);
+        Assert.False(flashing.GetComponent<Highlighter>().flashing);
+        Engine.Run(1);
+        Assert.True(flashing.GetComponent<Highlighter>().flashing);
+    }
+
+    [Fact]
+    public void EscapeInTheMainSceneGoesToLoadingForTheMenu()
+    {
+        Make<MainQuitCon>("MainQuitCon");
+        Engine.Step();
+        Input.PressKey(KeyCode.Escape);
+        Engine.Step();
+        Assert.Equal(new[] { "Loading" }, SceneManager.Loaded);
+        Assert.Equal("1ui", Global.GetInstance().LoadName);
+    }
+
+    [Fact]
+    public void YesInTheQuitBoxQuits()
+    {
+        var box = Make<QuitScri>("QuitScri", q => (q.Quit, q.UITouch) = (new GameObject("Quit"), new GameObject("UITouch")));
+        box.YesClick();
+        Engine.Run(0.3f);
+        Assert.True(Application.QuitCalled);
+    }
+}
