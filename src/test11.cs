@@ -67,15 +67,14 @@ public class test11 : MonoBehaviour {
 	 
 	}
 	/// <summary>
-	/// Called with the field's current text. testhttp.InputStr always receives it, including an
-	/// empty string.
+	/// Called with the field's current text.
 	/// </summary>
 	public void ReadInput(){
 	sr=fd.text;
-		testhttp.InputStr(sr);
 		// A request is started only for a non-empty code. isStart is set after CodeName, so the
 		// code is in place when the flag is seen.
 		if(sr!=string.Empty){
+			testhttp.InputStr(sr);
 			TestHttp.CodeName=sr;
 			TestHttp.isStart=true;
 		}

@@ -30,8 +30,10 @@ while (true)
 
 void Handle(HttpListenerContext ctx)
 {
-    ctx.Request.InputStream.CopyTo(Stream.Null);
+    string body = new StreamReader(ctx.Request.InputStream).ReadToEnd();
     string path = ctx.Request.Url.AbsolutePath.TrimEnd('/');
+    // One line for each request, the form decoded: what the game sent.
+    Console.WriteLine($"{ctx.Request.HttpMethod} {path} {WebUtility.UrlDecode(body)}");
     switch (path)
     {
         case "/wai/identity":

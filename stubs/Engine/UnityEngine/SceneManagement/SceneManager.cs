@@ -23,6 +23,7 @@ namespace UnityEngine.SceneManagement
         public static Scene GetActiveScene() => new Scene { name = active };
         public static void LoadScene(string name) { pending = name; pendingOp = null; }
         public static void LoadScene(int index) => LoadScene(index.ToString());
+        /// <summary>Loads at the end of a frame, as LoadScene does, but not while allowSceneActivation is false.</summary>
         public static AsyncOperation LoadSceneAsync(string name)
         {
             LoadScene(name);
@@ -31,7 +32,7 @@ namespace UnityEngine.SceneManagement
 
         internal static void LoadPending()
         {
-            if (pending == null) return;
+            if (pending == null || pendingOp != null && !pendingOp.allowSceneActivation) return;
             string name = pending; var op = pendingOp;
             pending = null; pendingOp = null;
             Engine.Unload();
