@@ -22,8 +22,6 @@ namespace UnityEngine
                 return p;
             }
         }
-        public static string dataPath => Resources.Root;
-        public static string streamingAssetsPath => Path.Combine(Resources.Root, "StreamingAssets");
         public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
         /// <summary>Set by the host or a test; English by default.</summary>
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
@@ -39,7 +37,6 @@ namespace UnityEngine
     public static class SystemInfo
     {
         public static string deviceUniqueIdentifier { get; set; } = "device-" + Environment.MachineName;
-        public static string deviceModel => "stand-in";
     }
 
     public static class Screen
@@ -47,8 +44,6 @@ namespace UnityEngine
         public static int width { get; set; } = 1280;
         public static int height { get; set; } = 720;
         public static float dpi { get; set; } = 160;
-        public static bool fullScreen { get; set; } = true;
-        public static int sleepTimeout { get; set; }
     }
 
     public class TextAsset : Object

@@ -19,9 +19,6 @@ namespace UnityEngine
 
         /// <summary>Exceptions thrown by scripts' message methods: logged, and the frame goes on.</summary>
         public static readonly List<Exception> Errors = new List<Exception>();
-        /// <summary>Runs before the scripts' FixedUpdate and Update in each frame (input and physics hook in here).</summary>
-        public static event Action BeforeUpdate;
-        public static event Action AfterFrame;
 
         internal class Invocation { public MonoBehaviour owner; public string method; public float at, repeat; }
 
@@ -31,7 +28,6 @@ namespace UnityEngine
             Live.Clear(); Routines.Clear(); Invokes.Clear(); destroyQueue.Clear(); Errors.Clear();
             SceneManager.Reset(); Time.Reset();
             Input.Reset(); Physics.Reset();
-            BeforeUpdate = null; AfterFrame = null;
         }
 
         /// <summary>Builds objects as a scene load does: Awake and OnEnable run once all are made, with their fields set.</summary>
@@ -53,7 +49,6 @@ namespace UnityEngine
             foreach (var b in Behaviours()) if (b.enabled) Send(b, "FixedUpdate");
             Physics.Step();
             Resume(r => r.waitingOn is WaitForFixedUpdate);
-            BeforeUpdate?.Invoke();
             foreach (var b in Behaviours()) if (b.enabled && b.started) Send(b, "Update");
             Resume(r => r.waitingOn switch
             {
@@ -70,7 +65,6 @@ namespace UnityEngine
             foreach (var b in Behaviours()) if (b.enabled && b.started) Send(b, "LateUpdate");
             Resume(r => r.waitingOn is WaitForEndOfFrame);
             foreach (var d in destroyQueue.Where(d => Time.time >= d.at - 1e-5f).ToArray()) { destroyQueue.Remove(d); DestroyNow(d.obj); }
-            AfterFrame?.Invoke();
             SceneManager.LoadPending();
         }
 
@@ -291,13 +285,8 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float fixedDeltaTime { get; set; } = 0.02f;
         public static float realtimeSinceStartup => time;
-        public static float timeSinceLevelLoad => time - levelStart;
-        public static float timeScale { get; set; } = 1;
-        public static int frameCount { get; private set; }
-        static float levelStart;
-        internal static void Advance(float dt) { deltaTime = dt * timeScale; time += deltaTime; frameCount++; }
-        internal static void LevelLoaded() => levelStart = time;
-        internal static void Reset() { time = 0; deltaTime = 0; frameCount = 0; levelStart = 0; timeScale = 1; }
+        internal static void Advance(float dt) { deltaTime = dt; time += deltaTime; }
+        internal static void Reset() { time = 0; deltaTime = 0; }
     }
 
     public abstract class CustomYieldInstruction : IEnumerator

@@ -29,13 +29,12 @@ namespace UnityEngine
 
         static Vector3 nextMouse;
         static Touch[] nextTouches;
-        static readonly bool[] nextButtons = new bool[3], buttons = new bool[3], buttonsDown = new bool[3], buttonsUp = new bool[3];
+        static readonly bool[] nextButtons = new bool[3], buttons = new bool[3], buttonsDown = new bool[3];
         static readonly HashSet<KeyCode> nextKeys = new HashSet<KeyCode>(), pressOnce = new HashSet<KeyCode>(), keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 
         public static bool GetMouseButton(int button) => buttons[button];
         public static bool GetMouseButtonDown(int button) => buttonsDown[button];
         /// <summary>Not called by the scripts; for the stand-in's own pointer handling.</summary>
-        public static bool GetMouseButtonUp(int button) => buttonsUp[button];
         public static bool GetKey(KeyCode key) => keys.Contains(key);
         public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
 
@@ -59,7 +58,6 @@ namespace UnityEngine
             for (int b = 0; b < buttons.Length; b++)
             {
                 buttonsDown[b] = nextButtons[b] && !buttons[b];
-                buttonsUp[b] = !nextButtons[b] && buttons[b];
                 buttons[b] = nextButtons[b];
             }
 
@@ -89,7 +87,7 @@ namespace UnityEngine
         {
             mousePosition = nextMouse = Vector3.zero;
             nextTouches = null; touches = new Touch[0];
-            for (int b = 0; b < buttons.Length; b++) nextButtons[b] = buttons[b] = buttonsDown[b] = buttonsUp[b] = false;
+            for (int b = 0; b < buttons.Length; b++) nextButtons[b] = buttons[b] = buttonsDown[b] = false;
             nextKeys.Clear(); pressOnce.Clear(); keys.Clear(); keysDown.Clear();
             multiTouchEnabled = true;
         }

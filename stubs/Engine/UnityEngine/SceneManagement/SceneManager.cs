@@ -38,7 +38,6 @@ namespace UnityEngine.SceneManagement
             Engine.Unload();
             active = name;
             Loaded.Add(name);
-            Time.LevelLoaded();
             if (Scenes.TryGetValue(name, out var build)) Engine.Build(build);
             if (op != null) op.done = true;
             SceneLoaded?.Invoke(name);
