@@ -243,6 +243,62 @@ public class MoreJobTests : Scene
     }
 
     [Fact]
+    public void EscapeOpensTheQuitBoxAndASecondEscapeClosesIt()
+    {
+        OpenScroll.MainScroll = false;
+        GameObject box = null, touch = null;
+        Make<QuitBtCon>("Strip", q =>
+        {
+            (box, touch) = (new GameObject("Quit"), new GameObject("UITouch"));
+            (q.QuitBt, q.Quit, q.UITouch) = (box, box, touch);
+            (q.obs, q.zhezhao1, q.zhezhao2, q.parentObj, q.parents) = (Closed("obs"), Closed("zhezhao1"), Closed("zhezhao2"), Closed("parentObj"), Closed("parents"));
+            (box.AddComponent<QuitScri>().Quit, box.GetComponent<QuitScri>().UITouch) = (box, touch);
+            box.SetActive(false);
+        });
+        Engine.Step();
+        Input.PressKey(KeyCode.Escape);
+        Engine.Step();
+        Assert.True(box.activeSelf);
+        Assert.False(touch.activeSelf);
+        Input.PressKey(KeyCode.Escape);
+        Engine.Step();
+        Assert.False(box.activeSelf);
+        Assert.True(touch.activeSelf);
+    }
+
+    static GameObject Closed(string name)
+    {
+        var g = new GameObject(name);
+        g.SetActive(false);
+        return g;
+    }
+
+    [Fact]
+    public void ATapPutsOutTheFountainAndTheNextTapAfterItsParticlesHaveDiedStartsIt()
+    {
+        Room();
+        Engine.Run(Settle);
+        var fountain = Prop<AmtParticle>("Animation", 0, a =>
+        {
+            new GameObject("water").AddComponent<ParticleSystem>().transform.SetParent(a.transform);
+            var sound = a.gameObject.AddComponent<AudioSource>();
+            (sound.clip, sound.loop) = (AudioClip.Create("water", 2), true);
+            sound.Play();
+        });
+        var water = fountain.GetComponentInChildren<ParticleSystem>();
+        Engine.Step();
+
+        Tap(fountain.transform.position);
+        Assert.False(fountain.AudioS.isPlaying);
+        Engine.Run(5);
+        Assert.True(water.isStopped);
+        Tap(fountain.transform.position);
+        Assert.True(water.isPlaying);
+        Assert.True(fountain.AudioS.isPlaying);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
     public void YesInTheQuitBoxQuits()
     {
         var box = Make<QuitScri>("QuitScri", q => (q.Quit, q.UITouch) = (new GameObject("Quit"), new GameObject("UITouch")));

@@ -45,11 +45,11 @@ namespace UnityEngine
         {
             Time.Advance(seconds);
             Input.NextFrame();
-            foreach (var b in Behaviours()) if (b.enabled && !b.started) { b.started = true; Send(b, "Start"); }
-            foreach (var b in Behaviours()) if (b.enabled) Send(b, "FixedUpdate");
+            foreach (var b in Behaviours()) if (b.isActiveAndEnabled && !b.started) { b.started = true; Send(b, "Start"); }
+            foreach (var b in Behaviours()) if (b.isActiveAndEnabled) Send(b, "FixedUpdate");
             Physics.Step();
             Resume(r => r.waitingOn is WaitForFixedUpdate);
-            foreach (var b in Behaviours()) if (b.enabled && b.started) Send(b, "Update");
+            foreach (var b in Behaviours()) if (b.isActiveAndEnabled && b.started) Send(b, "Update");
             Resume(r => r.waitingOn switch
             {
                 WaitForEndOfFrame or WaitForFixedUpdate => false,
@@ -62,7 +62,7 @@ namespace UnityEngine
                 if (inv.repeat > 0) inv.at += inv.repeat; else Invokes.Remove(inv);
                 if (inv.owner && inv.owner.gameObject.activeInHierarchy) Call(inv.owner, inv.method, null);
             }
-            foreach (var b in Behaviours()) if (b.enabled && b.started) Send(b, "LateUpdate");
+            foreach (var b in Behaviours()) if (b.isActiveAndEnabled && b.started) Send(b, "LateUpdate");
             Resume(r => r.waitingOn is WaitForEndOfFrame);
             foreach (var d in destroyQueue.Where(d => Time.time >= d.at - 1e-5f).ToArray()) { destroyQueue.Remove(d); DestroyNow(d.obj); }
             SceneManager.LoadPending();

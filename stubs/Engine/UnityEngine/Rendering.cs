@@ -62,13 +62,16 @@ namespace UnityEngine
         /// <summary>As in Unity: on by default, the system starts when its object becomes active.</summary>
         public bool playOnAwake = true;
         bool playing;
-        /// <summary>Plays (looping) from Play until Stop.</summary>
-        public bool isPlaying => playing;
+        float stoppedAt = float.NegativeInfinity;
+        /// <summary>Unity's default startLifetime: after Stop the particles already out live this long.</summary>
+        const float lifetime = 5;
+        /// <summary>Plays (looping) from Play; after Stop it still counts as playing until its last particle has died.</summary>
+        public bool isPlaying => playing || Time.time < stoppedAt + lifetime;
         public bool isStopped => !isPlaying;
-        public void Play() => playing = true;
-        public void Stop() => playing = false;
-        internal override void Enabled() { if (playOnAwake) playing = true; }
-        internal override void Disabled() => playing = false;
+        public void Play() { playing = true; stoppedAt = float.NegativeInfinity; }
+        public void Stop() { if (playing) stoppedAt = Time.time; playing = false; }
+        internal override void Enabled() { if (playOnAwake) Play(); }
+        internal override void Disabled() { playing = false; stoppedAt = float.NegativeInfinity; }
     }
 
     /// <summary>Only as the scripts use it: a colour lerped as four numbers.</summary>
