@@ -73,7 +73,7 @@ public class AssetsBundleLoad : MonoBehaviour {
         {
             isFirst = false;
             // 一开始的时候下载完毕 只执行一次
-            if(!AudioLoad.GetInstance().isLoading)
+            if(!AudioLoad.GetInstance().isLoading || !file[(int)FileStartCreate.languageGoEductaion])
             StartCoroutine(ReadAllAudioFile());
         }
         

@@ -90,6 +90,7 @@ public class CharDiag : show_dialog
                     {
                         dialog = Instantiate(Resources.Load("Dis" + Type), new Vector3(this.transform.position.x, gameObject.GetComponent<BoxCollider>().bounds.max.y+1.5f, -17), this.transform.rotation) as GameObject;
                         dialog.transform.parent = this.transform;
+                        SetKind();
                         ques.Enqueue(dialog);
                     }
             }
@@ -104,6 +105,7 @@ public class CharDiag : show_dialog
                            {
                                dialog = Instantiate(Resources.Load("Dis" + Type), new Vector3(this.transform.position.x, gameObject.GetComponent<BoxCollider>().bounds.min.y - 1.5f, -17), this.transform.rotation) as GameObject;
                                dialog.transform.parent = this.transform;
+                               SetKind();
                                ques.Enqueue(dialog);
                            }
                         }
@@ -113,12 +115,21 @@ public class CharDiag : show_dialog
                            {
                               dialog = Instantiate(Resources.Load("Dis" + Type), new Vector3(this.transform.position.x, gameObject.GetComponent<BoxCollider>().bounds.max.y + 1.5f, -17), this.transform.rotation) as GameObject;
                               dialog.transform.parent = this.transform;
+                              SetKind();
                               ques.Enqueue(dialog);
                            }
                         }
               }
         }
 
+    }
+
+    // Tells the bubble's printed text which table holds this object's word.
+    void SetKind()
+    {
+        Dialog_con con = dialog.GetComponent<Dialog_con>();
+        con.isChracter = GetComponent<CharactObjectGet>() != null;
+        con.isStatic = GetComponent<StaticObjGet>() != null;
     }
 
     public override void Hide()

@@ -34,9 +34,8 @@ public class Islock : MonoBehaviour {
 	}
     public void GoHome(string Name)
     {
-        // SceneName is static and shared by all buttons, so picking the house already loaded plays
-        // "turn", the same as a locked one.
-        if (isHave&&Name!=SceneName)
+        // Picking the house already loaded plays "turn", the same as a locked one.
+        if (isHave&&Name!=SceneManager.GetActiveScene().name)
         {
             SceneName = Name;
             HouseName = Name;

@@ -31,8 +31,8 @@ public class MaskScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
         TM = GetComponent<TouchManage>();
-        // Touch input stays off until timer has counted one second of frame time. After that the
-        // timer stops advancing.
+        // Touch input stays off until timer has counted one second of frame time; it is turned on
+        // once then, and after that stays as Scene_Manager sets it.
         TM.enabled = false;
 
         curTime = 0;
@@ -54,13 +54,11 @@ public class MaskScript : MonoBehaviour {
             leave = false;
         }
 
-        if (timer < 1 && TM.enabled == false)
+        if (timer < 1)
         {
             timer += Time.deltaTime;
-        }
-        else if (timer >= 1 && TM.enabled == false)
-        {
-            TM.enabled = true;
+            if (timer >= 1)
+                TM.enabled = true;
         }
 	}
 

@@ -14,9 +14,9 @@ public class reset_con : MonoBehaviour {
         {
             Directory.CreateDirectory(Application.persistentDataPath + "/_pic");
         }
-        if (Directory.Exists(Application.persistentDataPath + "/_prefabsData") == false)
+        if (Directory.Exists(Application.persistentDataPath + "/PrefabsData") == false)
         {
-            Directory.CreateDirectory(Application.persistentDataPath + "/_prefabsData");
+            Directory.CreateDirectory(Application.persistentDataPath + "/PrefabsData");
         }
         if (Directory.Exists(Application.persistentDataPath + "/item_json") == false)
         {

@@ -24,7 +24,7 @@ public class DialogTests : Scene
         Engine.Build(() =>
         {
             string type = lang.ToString().Substring(1);
-            Resources.Register("Dis" + type, new GameObject("Dis" + type));
+            Bubble(type);
             var table = new GameObject("StaticObjectHome").AddComponent<InfoGet>();
             (table.ST, table.texts) = (SceneType.Home, Resources.Load<TextAsset>("Datas/StaticObjectHome"));
             table.transform.parent = new GameObject("Datas").transform;

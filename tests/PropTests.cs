@@ -163,7 +163,7 @@ public class PropTests : Scene
     public void TappingTheCarStopsItAndShowsAndSaysItsCaption()
     {
         Room();
-        Resources.Register("DisChinese", new GameObject("DisChinese"));
+        Bubble("Chinese");
         var clip = Resources.Register("Chinese/che", AudioClip.Create("che", 2));
         AmtCar car = null;
         Engine.Build(() =>

@@ -32,6 +32,14 @@ public abstract class Scene : IDisposable
         return c;
     }
 
+    /// <summary>The speech bubble prefab "Dis" + language, with the Dialog_con that the game's bubbles carry and the given content.</summary>
+    protected static void Bubble(string language, Action<GameObject> content = null)
+    {
+        var bubble = new GameObject("Dis" + language).AddComponent<Dialog_con>().gameObject;
+        content?.Invoke(bubble);
+        Resources.Register(bubble.name, bubble);
+    }
+
     /// <summary>An orthographic "Main Camera" tagged MainCamera, as the game's scenes have.</summary>
     protected static Camera MainCamera(Vector3 position, float size = 5)
     {

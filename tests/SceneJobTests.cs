@@ -317,7 +317,7 @@ public class SceneJobTests : Scene
     static Player Character()
     {
         foreach (var n in new[] { "角色01", "角色02", "角色03" }) Resources.Register("Chinese/" + n, AudioClip.Create(n, 0.5f));
-        Resources.Register("DisChinese", new GameObject("bubble"));
+        Bubble("Chinese");
         var g = Put(new GameObject("ARZhubiguai") { tag = "Player", layer = 9 }, new Vector3(-3, -2, -10));
         Ui("shadow", true, g.transform);
         g.AddComponent<add_force>().enabled = false;
