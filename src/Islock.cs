@@ -12,7 +12,6 @@ public class Islock : MonoBehaviour {
 	public string houseName = null;
 	private string HouseName;
 	private bool isHave;
-    public static string SceneName;
 
 	// Use this for initialization
 	void Start () {
@@ -37,7 +36,6 @@ public class Islock : MonoBehaviour {
         // Picking the house already loaded plays "turn", the same as a locked one.
         if (isHave&&Name!=SceneManager.GetActiveScene().name)
         {
-            SceneName = Name;
             HouseName = Name;
             Camera.main.GetComponent<MaskScript>().go = true;
             // The 0.8 s delay lets the mask transition run before the scene loads.
