@@ -34,8 +34,7 @@ public class CaptureTests : Scene, IDisposable
         var sc = new GameObject("GameManage").AddComponent<T>();
         (sc.Housename, sc.ARChar, sc.isGet) = ("jia", new[] { new GameObject("slot0"), slot }, new bool[2]);
         sc.ToonMagic = Resources.Register("ToonMagic", new GameObject("ToonMagic"));
-        sc.UISet = new GameObject("UISet");
-        sc.UISet.SetActive(false);
+        sc.UISet = Ui("UISet", false);
         var back = sc.gameObject.AddComponent<Load_Tex>();
         (back.st, back.num, back.MD) = (st, 1, sc.gameObject.AddComponent<MonsterDataPrefabs>());
         target = new GameObject(targetName).AddComponent<TrackableBehaviour>();

@@ -25,7 +25,7 @@ public class FaultTests : Scene
             (mask.m_material, mask.The_mask) = (new Material(), new GameObject("mask"));
             var list = new GameObject("list").AddComponent<xialalan>();
             list.gameObject.AddComponent<Animator>();
-            (list.bt1, list.bt2, list.image1, list.image2) = (Ui<Button>(), Ui<Button>(), Ui<Image>(), Ui<Image>());
+            (list.bt1, list.bt2, list.image1, list.image2) = (Ui("bt1").AddComponent<Button>(), Ui("bt2").AddComponent<Button>(), Ui("image1").AddComponent<Image>(), Ui("image2").AddComponent<Image>());
             school = new GameObject("School").AddComponent<Islock>();
             (school.houseName, school.sp, school.xialalan) = ("School", new[] { new Sprite(), new Sprite() }, list);
             school.gameObject.AddComponent<Image>();
@@ -41,8 +41,6 @@ public class FaultTests : Scene
         }
         Assert.Equal(new[] { "MainScene", "School", "MainScene", "School" }, SceneManager.Loaded);
     }
-
-    static T Ui<T>() where T : Component => new GameObject(typeof(T).Name).AddComponent<T>();
 
     [Fact]
     public void ASecondTeachingLanguageWhosePackIsOnDiskIsReadOnce()
@@ -127,8 +125,7 @@ public class FaultTests : Scene
             var mask = cam.AddComponent<MaskScript>();
             (mask.m_material, mask.The_mask) = (new Material(), new GameObject("mask"));
             manager = cam.AddComponent<Scene_Manager>();
-            manager.zhezhao = new GameObject("zhezhao");
-            manager.zhezhao.SetActive(false);
+            manager.zhezhao = Ui("zhezhao", false);
         });
         Engine.Run(1.2f);
         Assert.True(cam.GetComponent<TouchManage>().enabled);

@@ -133,7 +133,7 @@ public class MoreJobTests : Scene
     {
         ParentChoose.num = 1;
         GameObject page = null, next = null;
-        Engine.Build(() => { page = new GameObject("page"); next = new GameObject("next"); next.SetActive(false); });
+        Engine.Build(() => { page = new GameObject("page"); next = Ui("next", false); });
         ParentClick Picture(int n) => Make<ParentClick>("picture", p =>
         {
             (p.nums, p.parents, p.nextParents, p.clips) = (n, page, next, new[] { AudioClip.Create("yes", 1), AudioClip.Create("no", 1) });
@@ -251,7 +251,7 @@ public class MoreJobTests : Scene
         {
             (box, touch) = (new GameObject("Quit"), new GameObject("UITouch"));
             (q.QuitBt, q.Quit, q.UITouch) = (box, box, touch);
-            (q.obs, q.zhezhao1, q.zhezhao2, q.parentObj, q.parents) = (Closed("obs"), Closed("zhezhao1"), Closed("zhezhao2"), Closed("parentObj"), Closed("parents"));
+            (q.obs, q.zhezhao1, q.zhezhao2, q.parentObj, q.parents) = (Ui("obs", false), Ui("zhezhao1", false), Ui("zhezhao2", false), Ui("parentObj", false), Ui("parents", false));
             (box.AddComponent<QuitScri>().Quit, box.GetComponent<QuitScri>().UITouch) = (box, touch);
             box.SetActive(false);
         });
@@ -264,13 +264,6 @@ public class MoreJobTests : Scene
         Engine.Step();
         Assert.False(box.activeSelf);
         Assert.True(touch.activeSelf);
-    }
-
-    static GameObject Closed(string name)
-    {
-        var g = new GameObject(name);
-        g.SetActive(false);
-        return g;
     }
 
     [Fact]

@@ -40,6 +40,15 @@ public abstract class Scene : IDisposable
         Resources.Register(bubble.name, bubble);
     }
 
+    /// <summary>A plain object, active or not, under an optional parent.</summary>
+    protected static GameObject Ui(string name, bool active = true, Transform parent = null)
+    {
+        var g = new GameObject(name);
+        g.transform.SetParent(parent);
+        g.SetActive(active);
+        return g;
+    }
+
     /// <summary>An orthographic "Main Camera" tagged MainCamera, as the game's scenes have.</summary>
     protected static Camera MainCamera(Vector3 position, float size = 5)
     {

@@ -9,14 +9,6 @@ public class SceneJobTests : Scene
 {
     // ---- Login ----
 
-    static GameObject Ui(string name, bool active = true, Transform parent = null)
-    {
-        var g = new GameObject(name);
-        g.transform.SetParent(parent);
-        g.SetActive(active);
-        return g;
-    }
-
     static void LoginStatics()
     {
         (loginSet.WaitTime, loginSet.isFrist, bucon.isFrist2, ChangeCamera.closePanel) = (7, false, false, false);
