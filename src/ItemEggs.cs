@@ -43,7 +43,10 @@ public class ItemEggs : Item
         ClampUp = GameObject.Find("HouseInfo").GetComponent<HouseInfo>().character_clamp_y_up;
         ClampDown = GameObject.Find("HouseInfo").GetComponent<HouseInfo>().character_clamp_y_down;
         AddTags();
-        GetComponent<ObjectGetInfo>().get_info();
+        if (GetComponent<ObjectGetInfo>() != null)
+        {
+            GetComponent<ObjectGetInfo>().get_info();
+        }
 
 
         if (GetComponent<ObjectGetInfo>() != null)

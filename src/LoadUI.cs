@@ -61,9 +61,12 @@ public class LoadUI : MonoBehaviour, IPointerDownHandler, IPointerUpHandler, IPo
             else
             {
                 objs.SetActive(true);
-                // After the 3 seconds this runs every frame until close hides the object, so
-                // Invoke can be queued many times.
-                Invoke("close", 1.5f);
+                // After the 3 seconds this runs every frame until close hides the object; close
+                // is queued once.
+                if (!IsInvoking("close"))
+                {
+                    Invoke("close", 1.5f);
+                }
             }
         }
 

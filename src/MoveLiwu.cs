@@ -22,8 +22,8 @@ public class MoveLiwu : MonoBehaviour {
         JumpNum = 0;
     }
 	
-	// Update is called once per frame
-	void Update () {
+	// Runs on the fixed step, which the motion and the gravity per step are measured in.
+	void FixedUpdate () {
         if (isMove)
         {
             transform.Translate(new Vector3(vox.x* Time.fixedDeltaTime * num, vox.y * Time.fixedDeltaTime * num, 0));

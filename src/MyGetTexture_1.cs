@@ -66,6 +66,9 @@ public class MyGetTexture_1 : MonoBehaviour
 
             // A capture from an object with the same name overwrites the earlier file.
             File.WriteAllBytes(Application.persistentDataPath + "/_pic/" + this.gameObject.name + ".png", bin);
+            // Both textures are only needed for the file.
+            Destroy(texture);
+            Destroy(background);
 
             GameObject.Find("GameManage").GetComponent<Scene_change>().sd.SetDataName(this.gameObject.name);
 

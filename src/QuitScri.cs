@@ -18,7 +18,8 @@ public class QuitScri : MonoBehaviour {
         if (Input.GetKeyDown(KeyCode.Escape))
         {
             // While this object is active, the back key is seen both here and in QuitBtCon in the
-            // same frame, so both can act on one press.
+            // same frame, so both can act on one press. A No still pending is dropped.
+            CancelInvoke("InvokeNoClick");
             InvokeNoClick();
         }
     }
@@ -34,6 +35,8 @@ public class QuitScri : MonoBehaviour {
     }
     public void NoClick()
     {
+        // A second No within the delay replaces the first, so the box only closes.
+        CancelInvoke("InvokeNoClick");
         Invoke("InvokeNoClick",0.3f);
     }
     /// <summary>

@@ -39,6 +39,7 @@ public class SpineShow : MonoBehaviour {
         }
         else
         {
+            curTime = 0;
             for(int a=0;a<objs.Length;a++)
             {
                 objs[a].transform.localScale = Vector3.zero;

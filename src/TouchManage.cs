@@ -436,7 +436,12 @@ public class TouchManage : MonoBehaviour
 						}
 					}
 				}
-				if (finger.touch.phase == TouchPhase.Ended)
+				// A touch the system cancels lets go of its target as a release does, but is no tap.
+				if (finger.touch.phase == TouchPhase.Canceled)
+				{
+					TouchTime = float.MaxValue;
+				}
+				if (finger.touch.phase == TouchPhase.Ended || finger.touch.phase == TouchPhase.Canceled)
 				{
 					if (target[i] != null)
 					{

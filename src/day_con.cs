@@ -52,6 +52,8 @@ public class day_con : MonoBehaviour
 
 	public void day_change()
 	{
+		// A fade still running toward the other state is stopped before the new one starts.
+		StopAllCoroutines();
 		// The sun animator's bool is flipped separately from isSun, so the two can drift apart if
 		// one is changed elsewhere.
 		isSun = !isSun;

@@ -7,6 +7,8 @@ public class light_con : MonoBehaviour {
 	public ScylaVioderer the_light2;
 	public bool turn_on=true;
 	public void light_change(bool bTurnOn) {
+		// A fade still running the other way is stopped before the new one starts.
+		StopAllCoroutines ();
 		if (!bTurnOn) {
 			if (the_light != null)
 				StartCoroutine (light_off (the_light));
