@@ -12,7 +12,7 @@ public class AmtParticle : AnimationControl {
 				AudioS.Stop ();
 			}
 		}
-		if (GetComponentInChildren<ParticleSystem>().isStopped == true) {
+		else if (GetComponentInChildren<ParticleSystem>().isStopped == true) {
 			GetComponentInChildren<ParticleSystem>().Play();
 			if (AudioS != null) {
 				AudioS.Play ();

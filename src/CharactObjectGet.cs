@@ -2,6 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
+using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Collects the CharacterInfo entries whose ID equals IDs and sets which audio name each one plays
@@ -12,6 +13,12 @@ public class CharactObjectGet : MonoBehaviour {
     public string IDs;
     public CharacterInfo[] PlayLoadInfo = new CharacterInfo[3];
     private string[] storeName = new string[15];
+
+    /// <summary>
+    /// The records are shared by every character with the same ID and 发音文件 is overwritten in
+    /// them, so each record's own file name is kept here the first time it is seen.
+    /// </summary>
+    static ConditionalWeakTable<CharacterInfo, string> fileNames = new ConditionalWeakTable<CharacterInfo, string>();
 
 	// Use this for initialization
 	void Start () {
@@ -39,7 +46,7 @@ public class CharactObjectGet : MonoBehaviour {
         // storeName keeps three groups of three slots: 0-2 for 发音文件, 3-5 for 中文 and 6-8 for 序号.
         // For example, the second entry's 中文 goes to slot 4.
         foreach (CharacterInfo b in this.PlayLoadInfo) {
-            this.storeName[a] = b.发音文件;
+            this.storeName[a] = fileNames.GetValue(b, info => info.发音文件);
             this.storeName[a + 3] = b.中文;
             this.storeName[a + 6] = b.序号;
             ++a;

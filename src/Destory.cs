@@ -17,7 +17,7 @@ public class Destory : MonoBehaviour {
 	void OnTriggerEnter(Collider other)//销毁粒子效果
 	{
 		//针对簸箕妈妈直接销毁，和吉他妈妈的2步销毁
-        if (other.transform.parent.name != "daoju")
+        if (other.transform.parent == null || other.transform.parent.name != "daoju")
         {
 
 			

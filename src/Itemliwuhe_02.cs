@@ -13,6 +13,7 @@ public class Itemliwuhe_02 : Item {
     public float WaitTime;
     public int count;
     public bool islianji;
+    bool isOpen;
     void Start()
     {
         isReborn = false;
@@ -106,6 +107,9 @@ public class Itemliwuhe_02 : Item {
 
     public IEnumerator Showliwu()
     {
+        // A box opens once; a click during the wait before it goes opens nothing more.
+        if (isOpen) yield break;
+        isOpen = true;
         for (int a = 0; a < ps.Length; a++)
         {
             ps[a].Play();
@@ -116,16 +120,20 @@ public class Itemliwuhe_02 : Item {
         psPar.parent = null;
         yield return new WaitForSeconds(WaitTime);
         int i = Random.Range(0, ChildObj.Length);
-        while (GameObject.Find(ChildObj[i].name) != null)
+        // A gift already in the scene is not given twice; when every one is out, the box opens empty.
+        while (GameObject.Find(ChildObj[i].name) != null && System.Array.Exists(ChildObj, c => GameObject.Find(c.name) == null))
         {
             i = Random.Range(0, ChildObj.Length);
         }
-        ChildObj[i].GetComponent<Itemliwu_02>().par = this.gameObject.name;
-        ChildObj[i].SetActive(true);
-        ChildObj[i].transform.localPosition = Vector3.zero;
+        if (GameObject.Find(ChildObj[i].name) == null)
+        {
+            ChildObj[i].GetComponent<Itemliwu_02>().par = this.gameObject.name;
+            ChildObj[i].SetActive(true);
+            ChildObj[i].transform.localPosition = Vector3.zero;
 
-        PrefabsManage.AddString(ChildObj[i].name, GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().StoreStringWaijing);
-        ChildObj[i].transform.parent = null;
+            PrefabsManage.AddString(ChildObj[i].name, GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().StoreStringWaijing);
+            ChildObj[i].transform.parent = null;
+        }
         transform.localScale = Vector3.zero;
         yield return new WaitForSeconds(1);
         Destroy(this.gameObject);

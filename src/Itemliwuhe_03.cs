@@ -13,6 +13,7 @@ public class Itemliwuhe_03 : Item {
     public float WaitTime;
     public int count;
     public bool islianji;
+    bool isOpen;
     public override void SetMask()
     {
         mask |= (1 << 20);
@@ -77,6 +78,9 @@ public class Itemliwuhe_03 : Item {
 
     public IEnumerator Showliwu()
     {
+        // A box opens once; a click during the wait before it goes opens nothing more.
+        if (isOpen) yield break;
+        isOpen = true;
         for (int a = 0; a < ps.Length; a++)
         {
             ps[a].Play();

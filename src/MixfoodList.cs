@@ -69,7 +69,7 @@ public class MixfoodList : MonoBehaviour
             }
         }
 
-        if (num == 0)
+        else if (num == 0)
         {
             FoodObject.Insert(0, obj);
             obj.transform.localPosition = new Vector3(0, FoodObject[1].transform.localPosition.y +distance, FoodObject[1].transform.localPosition.z- 0.001f);

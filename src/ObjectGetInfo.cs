@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using Vuforia;
+using System.Runtime.CompilerServices;
 /// <summary>
 /// Resolves this object's ItemInfo by matching names against the item list of one themed scene,
 /// then applies the sort order and the pronunciation for the current language.
@@ -10,6 +11,12 @@ public class ObjectGetInfo : MonoBehaviour
     public ItemInfo ItemLoadInfo;
 	public string names;
     private string[] storeName = new string[5];
+
+    /// <summary>
+    /// The records are shared by every object with the same name and 发音文件 is overwritten in them,
+    /// so each record's own file name is kept here the first time it is seen.
+    /// </summary>
+    static ConditionalWeakTable<ItemInfo, string> fileNames = new ConditionalWeakTable<ItemInfo, string>();
 
     public void get_info() {
         // Objects with StorePrefabs pick the list by ST; all others pick it by Item.RebornHouse,
@@ -136,9 +143,8 @@ public class ObjectGetInfo : MonoBehaviour
     /// leave it unchanged.
     /// </summary>
     public void StoreAudioName(){
-        // All three values are saved before the switch overwrites 发音文件. After one call,
-        // storeName[0] therefore holds the already-replaced value.
-        storeName[0] = ItemLoadInfo.发音文件;
+        // storeName[0] is the record's own file name, whatever an earlier call wrote into 发音文件.
+        storeName[0] = fileNames.GetValue(ItemLoadInfo, info => info.发音文件);
         storeName[1] = ItemLoadInfo.中文;
         storeName[2] = ItemLoadInfo.序号;    
 

@@ -134,8 +134,8 @@ public class PrefabsManage : MonoBehaviour
             }
         }
 
-        // The Load arrays are only set when the matching file exists; a missing file leaves the
-        // array null and the loop for that scene throws.
+        // The Load arrays are only read from a file that exists; a missing file leaves the empty
+        // array that the inspector gives, and that scene spawns nothing.
         switch (ST)
         {
             case SceneType.MainScene:

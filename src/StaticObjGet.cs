@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Finds this object's StaticObjectInfo by ID in the data list for its scene type, then picks the
@@ -14,6 +15,12 @@ public class StaticObjGet : MonoBehaviour
 	public SceneType ST;
 
 	private string[] storeName = new string[5];
+
+	/// <summary>
+	/// The records are shared by every object with the same ID and 发音文件 is overwritten in them,
+	/// so each record's own file name is kept here the first time it is seen.
+	/// </summary>
+	static ConditionalWeakTable<StaticObjectInfo, string> fileNames = new ConditionalWeakTable<StaticObjectInfo, string>();
 
 	private void Start()
 	{
@@ -176,13 +183,12 @@ public class StaticObjGet : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Overwrites 发音文件 in place. English keeps the file name, Chinese uses 中文, and the other listed
-	/// languages use 序号. The values are re-read from StaticLoadInfo on every call, so after a
-	/// non-English call the original 发音文件 is no longer held there.
+	/// Overwrites 发音文件 in place. English takes the record's own file name back, Chinese uses 中文,
+	/// and the other listed languages use 序号.
 	/// </summary>
 	public void StoreAudioName()
 	{
-		storeName[0] = StaticLoadInfo.发音文件;
+		storeName[0] = fileNames.GetValue(StaticLoadInfo, info => info.发音文件);
 		storeName[1] = StaticLoadInfo.中文;
 		storeName[2] = StaticLoadInfo.序号;
 		switch (FileStartCreate.languageGoEductaion)

@@ -346,9 +346,9 @@ public class TouchManage : MonoBehaviour
 									target[i].GetComponent<AnimationControl>().moved = true;
 									// Pans opposite to the finger. Example: a 10 px drag with dt
 									// 0.016, MoveSpeed 5 and dpi 326 moves the camera -0.16 units.
-									// Dividing by 326 keeps the same physical swipe distance
-									// across densities.
-									transform.Translate(-finger.touch.deltaPosition.x * Time.deltaTime * 0.2f * MoveSpeed * (Screen.dpi / 326f), 0, 0);
+									// Scaling by 326 / dpi gives the same physical swipe the same
+									// pan on every density.
+									transform.Translate(-finger.touch.deltaPosition.x * Time.deltaTime * 0.2f * MoveSpeed * (326f / Screen.dpi), 0, 0);
 
 									transform.position = new Vector3(Mathf.Clamp(transform.position.x, GetComponent<CameraControl>().camera_clamp_x_left, GetComponent<CameraControl>().camera_clamp_x_right), transform.position.y, transform.position.z); ;   // 限制摄像机视野范围    
 									// Only a House or Ground release passes this value to
@@ -361,7 +361,7 @@ public class TouchManage : MonoBehaviour
 						case "Door":
 							
 								target[i].GetComponent<DoorCon>().moved = true;
-								transform.Translate(-finger.touch.deltaPosition.x * Time.deltaTime * 0.2f * MoveSpeed * (Screen.dpi / 326f), 0, 0);
+								transform.Translate(-finger.touch.deltaPosition.x * Time.deltaTime * 0.2f * MoveSpeed * (326f / Screen.dpi), 0, 0);
 			
 								transform.position = new Vector3(Mathf.Clamp(transform.position.x, GetComponent<CameraControl>().camera_clamp_x_left, GetComponent<CameraControl>().camera_clamp_x_right), transform.position.y, transform.position.z); ;   // 限制摄像机视野范围    
 								current_speed = finger.touch.deltaPosition.x * 0.5f;
@@ -403,12 +403,12 @@ public class TouchManage : MonoBehaviour
 							case "House"://房子
 							case "Ground"://地面
 						
-								transform.Translate(-finger.touch.deltaPosition.x * Time.deltaTime * 0.2f * MoveSpeed * (Screen.dpi / 326f), 0, 0);
+								transform.Translate(-finger.touch.deltaPosition.x * Time.deltaTime * 0.2f * MoveSpeed * (326f / Screen.dpi), 0, 0);
 								transform.position = new Vector3(Mathf.Clamp(transform.position.x, GetComponent<CameraControl>().camera_clamp_x_left, GetComponent<CameraControl>().camera_clamp_x_right), transform.position.y, transform.position.z); ;   // 限制摄像机视野范围    
 								current_speed = finger.touch.deltaPosition.x * 0.5f;
 								break;
 							case "lock":
-								transform.Translate(-finger.touch.deltaPosition.x * Time.deltaTime * 0.2f * MoveSpeed * (Screen.dpi / 326f), 0, 0);
+								transform.Translate(-finger.touch.deltaPosition.x * Time.deltaTime * 0.2f * MoveSpeed * (326f / Screen.dpi), 0, 0);
 
 								transform.position = new Vector3(Mathf.Clamp(transform.position.x, GetComponent<CameraControl>().camera_clamp_x_left, GetComponent<CameraControl>().camera_clamp_x_right), transform.position.y, transform.position.z); ;   // 限制摄像机视野范围    
 								current_speed = finger.touch.deltaPosition.x * 0.5f;

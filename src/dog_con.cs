@@ -8,7 +8,7 @@ public class dog_con : MonoBehaviour {
 
 	// Update is called once per frame
 	void Update () {
-        transform.Translate( Vector3.left * speed); // 移动
+        transform.Translate( Vector3.left * speed, born_place); // 移动：沿出生点的朝向，不随自身转动
         transform.Rotate(new Vector3(0f, 0f, r_speed)); // 转动
         if (born_place != null) // 如果出生点存在
         {

@@ -45,6 +45,10 @@ public class refresh : MonoBehaviour {
         }
 
         //MainScene中的 读取
+        StoreStrMain.Clear();
+        StoreStrHome.Clear();
+        StoreStrSchool.Clear();
+        StoreStrSuperMaket.Clear();
         string Text1 = TA1.text;
         LoadStrMain = Text1.Split('?');
         for (int i = 0; i < LoadStrMain.Length - 1; i++)

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Faults seen when the jobs were run: the house list, a second teaching language, printed-language bubbles,
-/// touch behind the activation panel, the reset folder.</summary>
+/// the word after a switch back to English, touch behind the activation panel, the reset folder.</summary>
 public class FaultTests : Scene
 {
     [Fact]
@@ -63,6 +63,19 @@ public class FaultTests : Scene
         Assert.Equal(2, AudioLoad.GetInstance().AD.Count);
     }
 
+    /// <summary>"Datas" with the Home scene's character, static object and item tables.</summary>
+    static void HomeTables()
+    {
+        var datas = new GameObject("Datas").transform;
+        foreach (var (table, set) in new (string, Action<InfoGet>)[] { ("Character", t => t.isCharacter = true), ("StaticObjectHome", t => { }), ("ItemHome", t => t.isItem = true) })
+        {
+            var info = new GameObject(table).AddComponent<InfoGet>();
+            (info.ST, info.texts) = (SceneType.Home, Resources.Load<TextAsset>("Datas/" + table));
+            set(info);
+            info.transform.parent = datas;
+        }
+    }
+
     [Theory]
     [InlineData(LanguageGoEductaion.bKorean, typeof(string_printKorean), "ko")]
     [InlineData(LanguageGoEductaion.bSpanish, typeof(string_printSpanish), "es")]
@@ -83,14 +96,7 @@ public class FaultTests : Scene
                 print.GetField("text_en").SetValue(text.AddComponent(print), text.AddComponent<TextMesh>());
             });
             new GameObject("ShootAudio").AddComponent<AudioSource>();
-            var datas = new GameObject("Datas").transform;
-            foreach (var (table, set) in new (string, Action<InfoGet>)[] { ("Character", t => t.isCharacter = true), ("StaticObjectHome", t => { }), ("ItemHome", t => t.isItem = true) })
-            {
-                var info = new GameObject(table).AddComponent<InfoGet>();
-                (info.ST, info.texts) = (SceneType.Home, Resources.Load<TextAsset>("Datas/" + table));
-                set(info);
-                info.transform.parent = datas;
-            }
+            HomeTables();
         });
         Engine.Build(() =>
         {
@@ -110,6 +116,40 @@ public class FaultTests : Scene
 
         string Printed(GameObject g) => g.transform.GetChild(0).GetChild(0).GetComponent<TextMesh>().text;
         Assert.Equal(new[] { prefix + "0301", prefix + "1101", prefix + "1201" }, new[] { Printed(character), Printed(bed), Printed(ball) });
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AfterASwitchToEnglishTheSharedRecordsGiveTheEnglishWordAgain()
+    {
+        GameObject bed = null, ball = null;
+        CharactObjectGet Character() { CharactObjectGet c = null; Engine.Build(() => (c = new GameObject("ARZhubiguai").AddComponent<CharactObjectGet>()).IDs = "ARZhubiguai"); return c; }
+        Engine.Build(HomeTables);
+        Engine.Build(() =>
+        {
+            bed = new GameObject("bed");
+            var s = bed.AddComponent<StaticObjGet>();
+            (s.ID, s.ST) = ("1", SceneType.Home);
+            ball = new GameObject("HomeI01");
+            ball.AddComponent<StorePrefabs>().ST = SceneType.Home;
+            ball.AddComponent<Item>().enabled = false;
+            ball.AddComponent<ObjectGetInfo>().names = "HomeI01";
+        });
+        Character();
+        Engine.Step();
+        ball.GetComponent<ObjectGetInfo>().get_info();
+        Assert.Equal("家静物01", bed.GetComponent<StaticObjGet>().StaticLoadInfo.发音文件);
+        Assert.Equal("家物品01", ball.GetComponent<Item>().loadInfo.发音文件);
+
+        FileStartCreate.languageGoEductaion = LanguageGoEductaion.bEnglish;
+        bed.SetActive(false);
+        bed.SetActive(true);
+        ball.GetComponent<ObjectGetInfo>().get_info();
+        var character = Character();
+        Engine.Step();
+        Assert.Equal("HomeS01", bed.GetComponent<StaticObjGet>().StaticLoadInfo.发音文件);
+        Assert.Equal("HomeI01", ball.GetComponent<Item>().loadInfo.发音文件);
+        Assert.Equal("ARZhubiguai_1", character.PlayLoadInfo[0].发音文件);
         Assert.Empty(Engine.Errors);
     }
 

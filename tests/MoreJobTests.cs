@@ -103,6 +103,22 @@ public class MoreJobTests : Scene
         Touch(p, TouchPhase.Ended);
         Engine.Run(1);
         Assert.Equal(50 - 9.6f, cam.position.x, 3);
+
+        // The same physical swipe pans the camera as far on any screen density.
+        float Pan(float dpi, float pixels)
+        {
+            UnityEngine.Screen.dpi = dpi;
+            float x = cam.position.x;
+            Vector3 q = cam.position + Vector3.down * 3;
+            Touch(q, TouchPhase.Began);
+            Touch(q, TouchPhase.Moved, new Vector2(pixels, 0));
+            float moved = cam.position.x - x;
+            Touch(q, TouchPhase.Ended);
+            Engine.Run(3);
+            return moved;
+        }
+        try { Assert.Equal(Pan(326, 100), Pan(163, 50), 3); }
+        finally { UnityEngine.Screen.dpi = 160; }
         Assert.Empty(Engine.Errors);
     }
 
@@ -175,6 +191,8 @@ public class MoreJobTests : Scene
         Assert.False(File.Exists(saved));
         Assert.Equal("bed?", Read("PrefabsData/DataPrefabsHome.json"));
         Assert.False(ui.gameObject.activeSelf);
+        GameObject.Find("Main Camera").GetComponent<refresh>().refresh_();
+        Assert.Equal("bed?", Read("PrefabsData/DataPrefabsHome.json"));
         Assert.Empty(Engine.Errors);
     }
 
@@ -209,6 +227,91 @@ public class MoreJobTests : Scene
         Engine.Run(1);
         Assert.True(box == null);
         Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void AGiftBoxOpensOnceAndGivesOnlyAGiftNotYetInTheScene()
+    {
+        Room(SceneType.waijing);
+        Engine.Run(Settle);
+        var list = GameObject.Find("PrefabsManage").GetComponent<PrefabsManage>().StoreStringWaijing;
+        Itemliwuhe_02 Box(float x, params string[] gifts) => Prop<Itemliwuhe_02>("Item", x, b =>
+        {
+            b.name = "liwuhe" + x;
+            b.ChildObj = Array.ConvertAll(gifts, n => Ui(n, false, b.transform));
+            foreach (var g in b.ChildObj) g.AddComponent<Itemliwu_02>();
+            (b.WaitTime, b.smoke, b.pos, b.psPar) = (0.5f, new GameObject("smoke"), b.gameObject, new GameObject("sparks").transform);
+        });
+        var first = Box(-2, "liwu_car", "liwu_doll");
+        Engine.Step();
+
+        Tap(first.transform.position);
+        Tap(first.transform.position);
+        Engine.Run(2);
+        Assert.True(first == null);
+        string given = Assert.Single(list);
+        Assert.NotNull(GameObject.Find(given));
+        Assert.Single(Array.FindAll(new[] { "liwu_car", "liwu_doll" }, n => GameObject.Find(n) != null));
+
+        var second = Box(2, given);
+        Engine.Step();
+        Assert.True(System.Threading.Tasks.Task.Run(() => { Tap(second.transform.position); Engine.Run(2); }).Wait(10000), "the box never finished opening");
+        Assert.True(second == null);
+        Assert.Equal(new[] { given }, list);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void ADrinkSentBackGrowsToItsFullSizeUnderAScaledShelf()
+    {
+        Room();
+        Engine.Run(Settle);
+        var shelf = new GameObject("binggui").transform;
+        shelf.localScale = new Vector3(2, 2, 2);
+        var drink = Make<ItemColo>("cola", d => d.transform.SetParent(shelf));
+        Engine.Step();
+        drink.transform.localScale = Vector3.zero;
+        drink.Reborn();
+        Engine.Run(1);
+        Assert.Equal(Vector3.one, drink.transform.lossyScale);
+        Assert.Equal(new Vector3(0.5f, 0.5f, 0.5f), drink.transform.localScale);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void TheDestroyingTriggerTakesARootObjectButNotAPropUnderDaoju()
+    {
+        Make<Destory>("Destory", d => d.gameObject.AddComponent<BoxCollider>().isTrigger = true);
+        var leaf = Make<BoxCollider>("leaf");
+        var guitar = Make<BoxCollider>("guitar", c => c.transform.SetParent(new GameObject("daoju").transform));
+        Engine.Step();
+        Engine.Step();
+        Assert.True(leaf == null);
+        Assert.False(guitar == null);
+        Assert.Empty(Engine.Errors);
+    }
+
+    [Fact]
+    public void TheSpinningDogRunsOnToItsEndAndStartsAgainAtItsBirthPlace()
+    {
+        var born = new GameObject("born").transform;
+        (born.position, born.rotation) = (new Vector3(-3, 0, 0), Quaternion.Euler(0, 180, 0));
+        var dog = Make<dog_con>("dog", d =>
+        {
+            (d.speed, d.r_speed, d.end_place, d.born_place) = (0.1f, 5, 3, born);
+            (d.transform.position, d.transform.rotation) = (born.position, born.rotation);
+        });
+        float farthest = float.MinValue;
+        int restarts = 0;
+        for (int i = 0; i < 100; i++)
+        {
+            float x = dog.transform.position.x;
+            Engine.Step();
+            farthest = Mathf.Max(farthest, dog.transform.position.x);
+            if (dog.transform.position.x < x - 1) restarts++;
+        }
+        Assert.True(farthest > 2.5f, $"farthest {farthest}");
+        Assert.Equal(1, restarts);
     }
 
     [Fact]

@@ -66,6 +66,7 @@ namespace UnityEngine
 
         public void Translate(Vector3 d, Space space = Space.Self) => position += space == Space.Self ? rotation * d : d;
         public void Translate(float x, float y, float z, Space space = Space.Self) => Translate(new Vector3(x, y, z), space);
+        public void Translate(Vector3 d, Transform relativeTo) => position += relativeTo == null ? d : relativeTo.TransformDirection(d);
         public void Rotate(Vector3 euler, Space space = Space.Self)
         {
             var q = Quaternion.Euler(euler);
