@@ -4,7 +4,7 @@ using System.Collections;
 public class AR_show : MonoBehaviour {
 
     public Vector3 start_pos;
-    public ScylaVioderer renderers;
+    public SpriteRenderer renderers;
     public Sprite[] face;
     public bool isTrue;
     public bool isAnimat;

@@ -21,7 +21,7 @@ public class AmtChangeSprite : AnimationControl
         {
             num = 0;
         }
-        GetComponent<ScylaVioderer>().sprite = sprites[num];
+        GetComponent<SpriteRenderer>().sprite = sprites[num];
         num++;
         StartCoroutine(PutText());
     }

@@ -27,7 +27,7 @@ public class AmtFixAnimat : AnimationControl
         {
             num = 0;
         }
-        GetComponent<ScylaVioderer>().sprite = sprites[num];
+        GetComponent<SpriteRenderer>().sprite = sprites[num];
         num++;
         StartCoroutine(PutText());
     }

@@ -34,7 +34,7 @@ public class AmtImage : AnimationControl
         {
             num = 0;
         }
-        Obj.GetComponent<ScylaVioderer>().sprite = sprites[num];
+        Obj.GetComponent<SpriteRenderer>().sprite = sprites[num];
         num++;
         // The collider is not disabled here, so repeated taps each change the sprite.
         StartCoroutine(PutText());

@@ -29,7 +29,7 @@ public class Amthuahuan : AnimationControl
         {
             num = 0;
         }
-        Obj.GetComponent<ScylaVioderer>().sprite = sprites[num];
+        Obj.GetComponent<SpriteRenderer>().sprite = sprites[num];
         num++;
 
         StartCoroutine(PutText());

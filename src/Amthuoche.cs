@@ -10,7 +10,7 @@ public class Amthuoche : AnimationControl
     public GameObject child;
 
     public ParticleSystem ps;
-    public ScylaVioderer sp;
+    public SpriteRenderer sp;
 
     public override void ani_play()
     {

@@ -58,7 +58,7 @@ public class Amtshafa : AnimationControl
     public void ChangeImage()
     {
         // ChangeImage itself does not wrap num.
-        Obj.GetComponent<ScylaVioderer>().sprite = sprites[num];
+        Obj.GetComponent<SpriteRenderer>().sprite = sprites[num];
         num++;
     }
 }

@@ -14,15 +14,15 @@ public class Changewenzi : MonoBehaviour {
 		str = text.text;
 		if (str.Length>24) {
 
-			GetComponent<ScylaVioderer> ().sprite = sp [1];
+			GetComponent<SpriteRenderer> ().sprite = sp [1];
 			transform.localScale = new Vector3 (2.1f, 2.1f, 2.1f);
 
 	
 		} else if(str.Length>10){
-			GetComponent<ScylaVioderer> ().sprite = sp [1];
+			GetComponent<SpriteRenderer> ().sprite = sp [1];
 		}
 		else  {
-			GetComponent<ScylaVioderer> ().sprite = sp [0];
+			GetComponent<SpriteRenderer> ().sprite = sp [0];
 		}
 
 

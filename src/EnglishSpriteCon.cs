@@ -15,37 +15,37 @@ public class EnglishSpriteCon : MonoBehaviour {
         switch (FileStartCreate.language)
         {
             case Language.English:
-                GetComponent<ScylaVioderer>().sprite = spr[0];
+                GetComponent<SpriteRenderer>().sprite = spr[0];
                 break;
             case Language.Chinese:
-                GetComponent<ScylaVioderer>().sprite = spr[1];
+                GetComponent<SpriteRenderer>().sprite = spr[1];
                 break;
             case Language.Spanish:
-                GetComponent<ScylaVioderer>().sprite = spr[2];
+                GetComponent<SpriteRenderer>().sprite = spr[2];
                 break;
             case Language.German:
-                GetComponent<ScylaVioderer>().sprite = spr[3];
+                GetComponent<SpriteRenderer>().sprite = spr[3];
                 break;
             case Language.French:
-                GetComponent<ScylaVioderer>().sprite = spr[4];
+                GetComponent<SpriteRenderer>().sprite = spr[4];
                 break;
             case Language.Japanese:
-                GetComponent<ScylaVioderer>().sprite = spr[5];
+                GetComponent<SpriteRenderer>().sprite = spr[5];
                 break;
             case Language.Arabic:
-                GetComponent<ScylaVioderer>().sprite = spr[6];
+                GetComponent<SpriteRenderer>().sprite = spr[6];
                 break;
             case Language.Russian:
-                GetComponent<ScylaVioderer>().sprite = spr[7];
+                GetComponent<SpriteRenderer>().sprite = spr[7];
                 break;
             case Language.Thai:
-                GetComponent<ScylaVioderer>().sprite = spr[8];
+                GetComponent<SpriteRenderer>().sprite = spr[8];
                 break;
             case Language.Portuguese:
-                GetComponent<ScylaVioderer>().sprite = spr[9];
+                GetComponent<SpriteRenderer>().sprite = spr[9];
                 break;
             case Language.Korean:
-                GetComponent<ScylaVioderer>().sprite = spr[10];
+                GetComponent<SpriteRenderer>().sprite = spr[10];
                 break;
         }
 	}
@@ -59,37 +59,37 @@ public class EnglishSpriteCon : MonoBehaviour {
         switch (FileStartCreate.language)
         {
             case Language.English:
-                GetComponent<ScylaVioderer>().sprite = spr[0];
+                GetComponent<SpriteRenderer>().sprite = spr[0];
                 break;
             case Language.Chinese:
-                GetComponent<ScylaVioderer>().sprite = spr[1];
+                GetComponent<SpriteRenderer>().sprite = spr[1];
                 break;
             case Language.Spanish:
-                GetComponent<ScylaVioderer>().sprite = spr[2];
+                GetComponent<SpriteRenderer>().sprite = spr[2];
                 break;
             case Language.German:
-                GetComponent<ScylaVioderer>().sprite = spr[3];
+                GetComponent<SpriteRenderer>().sprite = spr[3];
                 break;
             case Language.French:
-                GetComponent<ScylaVioderer>().sprite = spr[4];
+                GetComponent<SpriteRenderer>().sprite = spr[4];
                 break;
             case Language.Japanese:
-                GetComponent<ScylaVioderer>().sprite = spr[5];
+                GetComponent<SpriteRenderer>().sprite = spr[5];
                 break;
             case Language.Arabic:
-                GetComponent<ScylaVioderer>().sprite = spr[6];
+                GetComponent<SpriteRenderer>().sprite = spr[6];
                 break;
             case Language.Russian:
-                GetComponent<ScylaVioderer>().sprite = spr[7];
+                GetComponent<SpriteRenderer>().sprite = spr[7];
                 break;
             case Language.Thai:
-                GetComponent<ScylaVioderer>().sprite = spr[8];
+                GetComponent<SpriteRenderer>().sprite = spr[8];
                 break;
             case Language.Portuguese:
-                GetComponent<ScylaVioderer>().sprite = spr[9];
+                GetComponent<SpriteRenderer>().sprite = spr[9];
                 break;
             case Language.Korean:
-                GetComponent<ScylaVioderer>().sprite = spr[10];
+                GetComponent<SpriteRenderer>().sprite = spr[10];
                 break;
         }
     }
@@ -101,37 +101,37 @@ public class EnglishSpriteCon : MonoBehaviour {
         switch (FileStartCreate.language)
         {
             case Language.English:
-                GetComponent<ScylaVioderer>().sprite = spr[0];
+                GetComponent<SpriteRenderer>().sprite = spr[0];
                 break;
             case Language.Chinese:
-                GetComponent<ScylaVioderer>().sprite = spr[1];
+                GetComponent<SpriteRenderer>().sprite = spr[1];
                 break;
             case Language.Spanish:
-                GetComponent<ScylaVioderer>().sprite = spr[2];
+                GetComponent<SpriteRenderer>().sprite = spr[2];
                 break;
             case Language.German:
-                GetComponent<ScylaVioderer>().sprite = spr[3];
+                GetComponent<SpriteRenderer>().sprite = spr[3];
                 break;
             case Language.French:
-                GetComponent<ScylaVioderer>().sprite = spr[4];
+                GetComponent<SpriteRenderer>().sprite = spr[4];
                 break;
             case Language.Japanese:
-                GetComponent<ScylaVioderer>().sprite = spr[5];
+                GetComponent<SpriteRenderer>().sprite = spr[5];
                 break;
             case Language.Arabic:
-                GetComponent<ScylaVioderer>().sprite = spr[6];
+                GetComponent<SpriteRenderer>().sprite = spr[6];
                 break;
             case Language.Russian:
-                GetComponent<ScylaVioderer>().sprite = spr[7];
+                GetComponent<SpriteRenderer>().sprite = spr[7];
                 break;
             case Language.Thai:
-                GetComponent<ScylaVioderer>().sprite = spr[8];
+                GetComponent<SpriteRenderer>().sprite = spr[8];
                 break;
             case Language.Portuguese:
-                GetComponent<ScylaVioderer>().sprite = spr[9];
+                GetComponent<SpriteRenderer>().sprite = spr[9];
                 break;
             case Language.Korean:
-                GetComponent<ScylaVioderer>().sprite = spr[10];
+                GetComponent<SpriteRenderer>().sprite = spr[10];
                 break;
         }
 	}

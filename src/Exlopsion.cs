@@ -50,7 +50,7 @@ public class Exlopsion : MonoBehaviour {
                 if (curTime >= reloadTime)
                 {
                     //在设置的延爆时间到了之后开始使爆炸物体，变成周围碎物体相同的透明度
-                    GetComponentInChildren<ScylaVioderer>().color = new Color(255, 255, 255, Mathf.Lerp(0, 1, curTime - reloadTime));
+                    GetComponentInChildren<SpriteRenderer>().color = new Color(255, 255, 255, Mathf.Lerp(0, 1, curTime - reloadTime));
                 }
                 if (curTime >= reloadTime+1)
                 {
@@ -63,7 +63,7 @@ public class Exlopsion : MonoBehaviour {
                 //设置完延爆时间之后延爆爆炸物体然后恢复，制作出延爆气泡的效果
                 if (curTime >= reloadTime)
                 {
-                    this.GetComponentInChildren<ScylaVioderer>().color = new Color(255, 255, 255, 1);
+                    this.GetComponentInChildren<SpriteRenderer>().color = new Color(255, 255, 255, 1);
                     scale = new Vector3(1.35f * Mathf.Sin(2 * (curTime - reloadTime) * 3.14f * 0.75f), 1.11f * Mathf.Sin(2 * (curTime - reloadTime) * 3.14f * 0.6f), 1);
                     if (((curTime > reloadTime + 0.45f) && scale.x > 1))
                     {
@@ -90,7 +90,7 @@ public class Exlopsion : MonoBehaviour {
     public void ClickExlopsion()
     {
         //现将爆炸之前的物体置于不可见
-        this.gameObject.GetComponentInChildren<ScylaVioderer>().color = new Color(255, 255, 255, 0);
+        this.gameObject.GetComponentInChildren<SpriteRenderer>().color = new Color(255, 255, 255, 0);
        
         //制作延爆，此处未用到多线程，延爆的效果只是一上一坐的显示但不影响整体效果
         while (cal < ExNum)
@@ -98,7 +98,7 @@ public class Exlopsion : MonoBehaviour {
             pos = new Vector3(Random.Range(-MinRom, MinRom), Random.Range(-0.5f, 0.5f),0);
             ExObj[cal] = Instantiate(obj[Random.Range(0, ObjNum)], pos, Quaternion.identity,this.transform);
             if (isCc==true) {
-                ExObj[cal].GetComponent<ScylaVioderer>().sortingOrder = GetComponent<ScylaVioderer>().sortingOrder;
+                ExObj[cal].GetComponent<SpriteRenderer>().sortingOrder = GetComponent<SpriteRenderer>().sortingOrder;
                 ExObj[cal].transform.localPosition = pos;
             }
             else
@@ -111,7 +111,7 @@ public class Exlopsion : MonoBehaviour {
                 {
                     ExObj[cal].transform.GetChild(0).GetComponent<selfEx2>().isLeft = false;
                 }
-                ExObj[cal].transform.GetChild(0).GetComponent<ScylaVioderer>().sortingOrder = GetComponent<ScylaVioderer>().sortingOrder;
+                ExObj[cal].transform.GetChild(0).GetComponent<SpriteRenderer>().sortingOrder = GetComponent<SpriteRenderer>().sortingOrder;
                 ExObj[cal].transform.localPosition = pos;
             }
 

@@ -196,9 +196,9 @@ public class Item : MonoBehaviour
             temp.isTrigger = true;
             temp.size = new Vector3(temp.size.x + 0.1f, temp.size.y + 0.1f, 0);
         }
-		if (GetComponent<ScylaVioderer>() != null)
+		if (GetComponent<SpriteRenderer>() != null)
 		{
-			GetComponent<ScylaVioderer>().sortingOrder = 6;
+			GetComponent<SpriteRenderer>().sortingOrder = 6;
 		}
 	}
 	
@@ -446,8 +446,8 @@ public class Item : MonoBehaviour
 				// 销毁附加组件
 				DestroyMixFoodObject(gameObject);
 				// 切片
-				GetComponent<ScylaVioderer>().sprite = Resources.Load("Texture/" + loadInfo.切片, typeof(Sprite)) as Sprite;
-				bfShootedObj.GetComponent<ScylaVioderer>().sprite = Resources.Load("Texture/" + bfShootedObj.GetComponent<Item>().loadInfo.切片, typeof(Sprite)) as Sprite;
+				GetComponent<SpriteRenderer>().sprite = Resources.Load("Texture/" + loadInfo.切片, typeof(Sprite)) as Sprite;
+				bfShootedObj.GetComponent<SpriteRenderer>().sprite = Resources.Load("Texture/" + bfShootedObj.GetComponent<Item>().loadInfo.切片, typeof(Sprite)) as Sprite;
 				// 深度设置
 				bfShootedObj.transform.position = new Vector3(bfShootedObj.transform.position.x, bfShootedObj.transform.position.y, bfShootedObj.transform.position.z - 0.01f);
 				// 添加物品列表
@@ -464,7 +464,7 @@ public class Item : MonoBehaviour
 				bfShootedObj.transform.parent = transform;
 				DestroyMixFoodObject(bfShootedObj);
 				// 被触发物体切片
-				bfShootedObj.GetComponent<ScylaVioderer>().sprite = Resources.Load("Texture/" + bfShootedObj.GetComponent<Item>().loadInfo.切片, typeof(Sprite)) as Sprite;
+				bfShootedObj.GetComponent<SpriteRenderer>().sprite = Resources.Load("Texture/" + bfShootedObj.GetComponent<Item>().loadInfo.切片, typeof(Sprite)) as Sprite;
 
 				// 无需设置被触发物体的坐标位置
 				// 添加物体列表
@@ -478,7 +478,7 @@ public class Item : MonoBehaviour
 				gameObject.transform.parent = bfShootedObj.transform;
 				bfShootedObj.GetComponent<Item>().FoodColor = GetComponent<Item>().FoodColor;
 				// 切片
-				GetComponent<ScylaVioderer>().sprite = Resources.Load("Texture/" + loadInfo.切片, typeof(Sprite)) as Sprite;
+				GetComponent<SpriteRenderer>().sprite = Resources.Load("Texture/" + loadInfo.切片, typeof(Sprite)) as Sprite;
 
 				// 销毁附加组件
 				DestroyMixFoodObject(gameObject);

@@ -30,12 +30,12 @@ public class ItemYusan : Item
             {
                 if (transform.parent.GetComponent<TouchManage>() || transform.parent.GetComponent<HandControl>())
                 {                 
-                    ScylaVioderer sp = GetComponent<ScylaVioderer>();
+                    SpriteRenderer sp = GetComponent<SpriteRenderer>();
                     sp.sprite = tsx;
                 }
                 else
                 {
-                    ScylaVioderer sp = GetComponent<ScylaVioderer>();
+                    SpriteRenderer sp = GetComponent<SpriteRenderer>();
                     // The texture is reloaded from Resources by item name on every frame it is not
                     // held.
                     sp.sprite = Resources.Load("Texture/" + GetComponent<ObjectGetInfo>().ItemLoadInfo.名字, typeof(Sprite)) as Sprite;
@@ -43,7 +43,7 @@ public class ItemYusan : Item
             }
             else
             {
-                ScylaVioderer sp = GetComponent<ScylaVioderer>();
+                SpriteRenderer sp = GetComponent<SpriteRenderer>();
                 sp.sprite = Resources.Load("Texture/" + GetComponent<ObjectGetInfo>().ItemLoadInfo.名字, typeof(Sprite)) as Sprite;
             }
         }

@@ -125,7 +125,7 @@ public class ObjectGetInfo : MonoBehaviour
         }
 
         //set image layer
-        ScylaVioderer sr = GetComponent<ScylaVioderer>();
+        SpriteRenderer sr = GetComponent<SpriteRenderer>();
         if(sr != null){
 			// Sorting order 6 draws this sprite above lower-ordered sprites on the same layer.
 			sr.sortingOrder = 6;

@@ -596,9 +596,9 @@ public class Player : MonoBehaviour
     //  关闭所有旧的背景显示
     public void CloseAll()
     {
-        if (GetComponent<ScylaVioderer>() != null)
+        if (GetComponent<SpriteRenderer>() != null)
         {
-            GetComponent<ScylaVioderer>().enabled = false;
+            GetComponent<SpriteRenderer>().enabled = false;
         }
         if (GetComponent<BoxCollider>() != null)
         {

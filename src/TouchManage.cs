@@ -190,11 +190,11 @@ public class TouchManage : MonoBehaviour
 								}
 								
 									target[i].GetComponent<Item>().OutHand();
-									if (target[i].GetComponent<ScylaVioderer>() != null)
+									if (target[i].GetComponent<SpriteRenderer>() != null)
 									{
 										// A held item is drawn above the scene while dragged;
 										// release sets the order back to 6.
-										target[i].GetComponent<ScylaVioderer>().sortingOrder = 10;
+										target[i].GetComponent<SpriteRenderer>().sortingOrder = 10;
 
 									}
 									
@@ -497,9 +497,9 @@ public class TouchManage : MonoBehaviour
 									// held.
 									target[i].transform.localScale = Vector3.one;
 									target[i].transform.localRotation = Quaternion.identity;
-									if (target[i].GetComponent<ScylaVioderer>() != null)
+									if (target[i].GetComponent<SpriteRenderer>() != null)
 									{
-										target[i].GetComponent<ScylaVioderer>().sortingOrder = 6;
+										target[i].GetComponent<SpriteRenderer>().sortingOrder = 6;
 									}
 									if (TouchTime < WaitTime)
 									{

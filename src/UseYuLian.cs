@@ -38,7 +38,7 @@ public class UseYuLian : MonoBehaviour
 
     IEnumerator OpenYL()
     {
-        GetComponent<ScylaVioderer>().color = new Color(1, 1, 1, 0);
+        GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
         GetComponent<BoxCollider>().enabled = false;
         LongYuLian.SetActive(true);
 
@@ -67,7 +67,7 @@ public class UseYuLian : MonoBehaviour
         }
 
         LongYuLian.SetActive(false);
-        GetComponent<ScylaVioderer>().color = new Color(1, 1, 1, 1);
+        GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 1);
         GetComponent<BoxCollider>().enabled = true;
     }
 }

@@ -10,11 +10,11 @@ public class auto_turn : MonoBehaviour
 
 	public float wait_time;
 
-	private ScylaVioderer renderer;
+	private SpriteRenderer renderer;
 
 	private void Start()
 	{
-		renderer = GetComponent<ScylaVioderer>();
+		renderer = GetComponent<SpriteRenderer>();
 		timer = 0f;
 	}
 

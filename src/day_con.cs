@@ -5,9 +5,9 @@ public class day_con : MonoBehaviour
 {
 	public Animator sun_ani;
 
-	public ScylaVioderer bg_renderer;
+	public SpriteRenderer bg_renderer;
 
-	public ScylaVioderer zhezhao_renderer;
+	public SpriteRenderer zhezhao_renderer;
 
 	public GameObject[] deng;
 

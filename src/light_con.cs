@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 public class light_con : MonoBehaviour {
-	public ScylaVioderer the_light;
-	public ScylaVioderer the_light2;
+	public SpriteRenderer the_light;
+	public SpriteRenderer the_light2;
 	public bool turn_on=true;
 	public void light_change(bool bTurnOn) {
 		// A fade still running the other way is stopped before the new one starts.
@@ -25,13 +25,13 @@ public class light_con : MonoBehaviour {
 	}
 		
 
-	public IEnumerator light_off(ScylaVioderer light) {
+	public IEnumerator light_off(SpriteRenderer light) {
 		while (light.color.a >= 0) {
 			light.color -= new Color (0, 0,0 , 0.1f);
 			yield return new WaitForSeconds (0.01f);
 		}
 	}
-	public IEnumerator light_on(ScylaVioderer light) {
+	public IEnumerator light_on(SpriteRenderer light) {
 		while (light.color.a < 1) {
 			light.color += new Color (0, 0, 0 , 0.1f);
 			yield return new WaitForSeconds (0.01f);

@@ -39,7 +39,7 @@ public class pp01 : MonoBehaviour {
             //周围物体生命周期到了，开始透明化物体
             if (curtime >= lifetime)
             {
-                GetComponent<ScylaVioderer>().color = new Color(1, 1, 1,Mathf.Lerp(1,0, curtime - lifetime));
+                GetComponent<SpriteRenderer>().color = new Color(1, 1, 1,Mathf.Lerp(1,0, curtime - lifetime));
             }
             //周围物体生命周期和透明化时间都完成之后销毁物体
             if (curtime >= lifetime + 1.5f)

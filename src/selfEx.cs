@@ -47,7 +47,7 @@ public class selfEx : MonoBehaviour {
             //枕头声明周期结束时透明化
             if (curtime >= lifetime)
             {
-                GetComponent<ScylaVioderer>().color = new Color(255, 255, 255, Mathf.Lerp(1, 0, (curtime - lifetime)*2));
+                GetComponent<SpriteRenderer>().color = new Color(255, 255, 255, Mathf.Lerp(1, 0, (curtime - lifetime)*2));
             }
             //枕头透明化之后销毁
             if (curtime >= lifetime + 1.5f)

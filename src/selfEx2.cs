@@ -55,7 +55,7 @@ public class selfEx2 : MonoBehaviour {
             //碎物体的生命周期结束时变小
             if (curtime >= lifetime)
             {
-                GetComponent<ScylaVioderer>().transform.localScale = new Vector3(Mathf.Lerp(1, 0, (curtime - lifetime) * 20), Mathf.Lerp(1, 0, (curtime - lifetime) * 20),1);
+                GetComponent<SpriteRenderer>().transform.localScale = new Vector3(Mathf.Lerp(1, 0, (curtime - lifetime) * 20), Mathf.Lerp(1, 0, (curtime - lifetime) * 20),1);
             }
             //变小之后销毁物体
             if (curtime >= lifetime + 1.5f)

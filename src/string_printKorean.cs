@@ -8,7 +8,7 @@ public class string_printKorean : MonoBehaviour
 {
     public GameObject dialog;
     public TextMesh text_en;
-    public ScylaVioderer mian_sprite;
+    public SpriteRenderer mian_sprite;
 
 
 

@@ -8,7 +8,7 @@ public class string_printProtuguese : MonoBehaviour
 {
     public GameObject dialog;
     public TextMesh text_en;
-    public ScylaVioderer mian_sprite;
+    public SpriteRenderer mian_sprite;
 
 
 

@@ -3,7 +3,7 @@ using UnityEngine;
 public class wall_con : MonoBehaviour {
 	public Sprite[] sprites;
 	public int num;
-	public ScylaVioderer renderer;
+	public SpriteRenderer renderer;
 	// Use this for initialization
 	void Start () {
 		num = 0;

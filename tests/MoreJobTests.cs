@@ -59,25 +59,25 @@ public class MoreJobTests : Scene
         var lamp = Prop<AmtLight>("Animation", -6, a =>
         {
             a.back_time = 0.5f;
-            a.gameObject.AddComponent<light_con>().the_light = a.gameObject.AddComponent<ScylaVioderer>();
+            a.gameObject.AddComponent<light_con>().the_light = a.gameObject.AddComponent<SpriteRenderer>();
         });
         var radio = Prop<AmtMusic>("Animation", -2, a => { a.back_time = 0.5f; a.gameObject.AddComponent<Animator>(); });
         Sprite s0 = new Sprite(), s1 = new Sprite();
-        var poster = Prop<AmtChangeSprite>("Animation", 2, a => { a.sprites = new[] { s0, s1 }; a.gameObject.AddComponent<ScylaVioderer>(); });
-        var light = lamp.GetComponent<ScylaVioderer>();
+        var poster = Prop<AmtChangeSprite>("Animation", 2, a => { a.sprites = new[] { s0, s1 }; a.gameObject.AddComponent<SpriteRenderer>(); });
+        var light = lamp.GetComponent<SpriteRenderer>();
         var bgm = GameObject.Find("HouseInfo").GetComponent<AudioSource>();
         void TapAll() { foreach (Component c in new Component[] { lamp, radio, poster }) Tap(c.transform.position); Engine.Run(1); }
 
         TapAll();
         Assert.True(light.color.a <= 0);
         Assert.False(bgm.isPlaying);
-        Assert.Same(s0, poster.GetComponent<ScylaVioderer>().sprite);
+        Assert.Same(s0, poster.GetComponent<SpriteRenderer>().sprite);
         TapAll();
         Assert.True(light.color.a > 0.99f);
         Assert.True(bgm.isPlaying);
-        Assert.Same(s1, poster.GetComponent<ScylaVioderer>().sprite);
+        Assert.Same(s1, poster.GetComponent<SpriteRenderer>().sprite);
         Tap(poster.transform.position);
-        Assert.Same(s0, poster.GetComponent<ScylaVioderer>().sprite);
+        Assert.Same(s0, poster.GetComponent<SpriteRenderer>().sprite);
         Assert.Empty(Engine.Errors);
     }
 

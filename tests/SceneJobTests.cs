@@ -286,7 +286,7 @@ public class SceneJobTests : Scene
             {
                 var food = Food(name, new Vector3(x, -2, 0), SceneType.SuperMarket, 12);
                 food.AddComponent<ObjectGetInfo>().names = name;
-                food.AddComponent<ScylaVioderer>();
+                food.AddComponent<SpriteRenderer>();
             }
             var mix = Resources.Register("MixFood", Put(new GameObject("MixFood") { tag = "MixFood", layer = 14 }, Vector3.zero));
             mix.AddComponent<MixfoodList>();

@@ -147,7 +147,7 @@ public class TouchAndDayTests : Scene, IDisposable
     readonly AudioClip dayClip = AudioClip.Create("day", 2), nightClip = AudioClip.Create("night", 2), click = AudioClip.Create("click", 0.5f);
     day_con day;
     light_con[] lamps;
-    ScylaVioderer[] lights;
+    SpriteRenderer[] lights;
     Animator sunAni, clock;
     AudioSource house, sunVoice;
     BoxCollider sunBox;
@@ -166,10 +166,10 @@ public class TouchAndDayTests : Scene, IDisposable
 
             house = Voice(new GameObject("HouseInfo"), null);
 
-            lights = new ScylaVioderer[3];
+            lights = new SpriteRenderer[3];
             for (int i = 0; i < 3; i++)
             {
-                lights[i] = new GameObject("light" + i).AddComponent<ScylaVioderer>();
+                lights[i] = new GameObject("light" + i).AddComponent<SpriteRenderer>();
                 lights[i].color = new Color(1, 1, 0.6f, lit);
             }
             var lamp1 = new GameObject("deng1").AddComponent<light_con>();
@@ -182,9 +182,9 @@ public class TouchAndDayTests : Scene, IDisposable
 
             sunAni = new GameObject("riyue").AddComponent<Animator>();
             clock = new GameObject("clock").AddComponent<Animator>();
-            var bg = new GameObject("bg").AddComponent<ScylaVioderer>();
+            var bg = new GameObject("bg").AddComponent<SpriteRenderer>();
             bg.color = night ? Night : Day;
-            var zhezhao = new GameObject("zhezhao").AddComponent<ScylaVioderer>();
+            var zhezhao = new GameObject("zhezhao").AddComponent<SpriteRenderer>();
             zhezhao.color = new Color(1, 1, 1, lit);
 
             day = new GameObject("day").AddComponent<day_con>();

@@ -28,8 +28,8 @@ namespace UnityEngine
 
     public class MeshRenderer : Renderer { }
 
-    /// <summary>Stand-in for Unity's SpriteRenderer, which these scripts know as ScylaVioderer.</summary>
-    public class ScylaVioderer : Renderer
+    /// <summary>Stand-in for Unity's SpriteRenderer.</summary>
+    public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
