@@ -6,7 +6,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs whose slips were mended (issue 9).</summary>
+/// <summary>The jobs whose slips were mended.</summary>
 public class SlipTests : Scene
 {
     /// <summary>A folder under persistentDataPath, made as the first run makes it.</summary>

@@ -5,9 +5,9 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// Issue 3: taps on the Login scene's characters (UITouchManage).
-/// Issue 4: the day/night switch, tapped through TouchManage → AmtSun.ani_play → day_con.day_change,
-/// which turns the lamps with light_con.light_change(bTurnOn: ...) (day_con.cs:87 and :98).
+/// Taps on the Login scene's characters (UITouchManage).
+/// The day/night switch, tapped through TouchManage → AmtSun.ani_play → day_con.day_change,
+/// which turns the lamps with light_con.light_change(bTurnOn: ...).
 /// </summary>
 public class TouchAndDayTests : Scene, IDisposable
 {
@@ -20,7 +20,7 @@ public class TouchAndDayTests : Scene, IDisposable
         base.Dispose();
     }
 
-    // ---------------- issue 3: the Login scene ----------------
+    // ---------------- the Login scene ----------------
 
     static readonly Vector3 BoyAt = new Vector3(-3, 0, 0), DragonAt = new Vector3(3, 0, 0), Nothing = new Vector3(0, 3, 0);
     readonly AudioClip boyClip = AudioClip.Create("boy", 1.5f), dragonClip = AudioClip.Create("dragon", 1.5f);
@@ -140,7 +140,7 @@ public class TouchAndDayTests : Scene, IDisposable
         Assert.Empty(Engine.Errors);
     }
 
-    // ---------------- issue 4: the day/night switch ----------------
+    // ---------------- the day/night switch ----------------
 
     static readonly Vector3 SunAt = new Vector3(2, 2, 0);
     static readonly Color Night = new Color(0.0078f, 0.478f, 0.764f), Day = new Color(1f, 1f, 1f);
