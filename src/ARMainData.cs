@@ -109,7 +109,7 @@ public class ARMainData : MonoBehaviour {
         else if(sd.isMonster)
         {
             target.transform.position = Camera.main.ViewportToWorldPoint(new Vector3(0.5f, 0.5f, 0));
-            GameObject ins = Instantiate(smokes, new Vector3(target.transform.position.x, target.transform.position.y + 1f, target.transform.position.z-6), transform.rotation) as GameObject;
+            GameObject ins = Instantiate(smokes, new Vector3(target.transform.position.x, target.transform.position.y + 1f, target.transform.position.z-6), transform.rotation);
             ins.transform.localScale = new Vector3(target.GetComponent<should_show>().smoke_scale, target.GetComponent<should_show>().smoke_scale, target.GetComponent<should_show>().smoke_scale);
             yield return new WaitForSeconds(0.25f);
         
@@ -118,7 +118,7 @@ public class ARMainData : MonoBehaviour {
         }
         else
         {
-            GameObject ins = Instantiate(smokes, new Vector3(target.transform.position.x, target.transform.position.y + 1f, target.transform.position.z-6), transform.rotation) as GameObject;
+            GameObject ins = Instantiate(smokes, new Vector3(target.transform.position.x, target.transform.position.y + 1f, target.transform.position.z-6), transform.rotation);
             ins.transform.localScale = new Vector3(target.GetComponent<should_show>().smoke_scale, target.GetComponent<should_show>().smoke_scale, target.GetComponent<should_show>().smoke_scale);
             yield return new WaitForSeconds(0.25f);
     
