@@ -13,7 +13,7 @@ public class ChangeCamera : MonoBehaviour
     void Start()
     {
         // Screens narrower than 3:2 get a larger orthographic size so the scene still fits.
-        if ((float)Screen.width / (float)Screen.height < 1.5)
+        if ((float)Screen.width / Screen.height < 1.5)
         {
             Camera.main.orthographicSize = 7.17f;
         }
