@@ -45,17 +45,17 @@ public class binggui : MonoBehaviour
     /// <summary>
     /// 从冰柜中出来
     /// </summary>
-    /// <param name="num"></param>
+    /// <param name="slot"></param>
     /// <returns></returns>
-    public bool outcolo(int num)
+    public bool outcolo(int slot)
     {
         // An empty slot returns false and changes nothing.
-        if (objs[num].transform.childCount == 0)
+        if (objs[slot].transform.childCount == 0)
         {
             return false;
         }
 
-        child = objs[num].transform.GetChild(0).gameObject;
+        child = objs[slot].transform.GetChild(0).gameObject;
         child.transform.parent = null;
         child.GetComponent<ItemColo>().ToSmoke();
         // x is random between the two load points, y comes from load[0] and z from load[1].
@@ -70,17 +70,17 @@ public class binggui : MonoBehaviour
     /// </summary>
     public bool isAllClear()
     {
-        int k = 0;
+        int emptySlots = 0;
         for (int i = 0; i < 12; i++)
         {
             if (objs[i].transform.childCount == 0)
             {
-                k++;
+                emptySlots++;
 
             }
         }
 
-        if (k == 12)
+        if (emptySlots == 12)
         {
             return true;
         }
