@@ -45,10 +45,10 @@ public class CharactObjectGet : MonoBehaviour {
         int a = 0;
         // storeName keeps three groups of three slots: 0-2 for 发音文件, 3-5 for 中文 and 6-8 for 序号.
         // For example, the second entry's 中文 goes to slot 4.
-        foreach (CharacterInfo b in this.PlayLoadInfo) {
-            this.storeName[a] = fileNames.GetValue(b, info => info.发音文件);
-            this.storeName[a + 3] = b.中文;
-            this.storeName[a + 6] = b.序号;
+        foreach (CharacterInfo entry in this.PlayLoadInfo) {
+            this.storeName[a] = fileNames.GetValue(entry, info => info.发音文件);
+            this.storeName[a + 3] = entry.中文;
+            this.storeName[a + 6] = entry.序号;
             ++a;
         }
         // English keeps the original file name, Chinese uses 中文 and every other listed language
