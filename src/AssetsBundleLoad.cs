@@ -31,27 +31,27 @@ public class AudioLoad
     }
     public AudioClip FindAudio(string AudioName)
     {
-        AudioClip temp= null;
+        AudioClip clip= null;
         if(FileStartCreate.languageGoEductaion == LanguageGoEductaion.bChinese)
         {
-            temp = Resources.Load("Chinese/"+AudioName, typeof(AudioClip)) as AudioClip;
+            clip = Resources.Load("Chinese/"+AudioName, typeof(AudioClip)) as AudioClip;
         }
         else if(FileStartCreate.languageGoEductaion == LanguageGoEductaion.bEnglish)
         {
-            temp=Resources.Load("English/"+AudioName,typeof(AudioClip)) as AudioClip;
+            clip=Resources.Load("English/"+AudioName,typeof(AudioClip)) as AudioClip;
         }
         else
         {
-            foreach(AudioData temp1 in AD)
+            foreach(AudioData data in AD)
             {
-                if(temp1.AC.name==AudioName && temp1.Lang==FileStartCreate.languageGoEductaion)
+                if(data.AC.name==AudioName && data.Lang==FileStartCreate.languageGoEductaion)
                 {
-                    temp = temp1.AC;
+                    clip = data.AC;
                     break;
                 }
             }
         }
-        return temp;
+        return clip;
     }
 
 
