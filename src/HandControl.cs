@@ -85,8 +85,7 @@ public class HandControl : MonoBehaviour {
     public Vector3 GetLocalPos()
     {
         // This is a world-space offset from Parent. Parent's rotation and scale are not applied.
-        Vector3 vec = this.transform.position - Parent.transform.position;
-        return vec;
+        return this.transform.position - Parent.transform.position;
     }
 
     public string GetParentName()

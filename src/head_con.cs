@@ -21,7 +21,6 @@ public class head_con : MonoBehaviour {
 	}
 
 	public Vector3 GetLocalPos() {
-		Vector3 pos = transform.position - parent.transform.position;
-		return pos;
+		return transform.position - parent.transform.position;
 	}
 }
