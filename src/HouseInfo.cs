@@ -10,7 +10,7 @@ public class HouseInfo : MonoBehaviour {
 		colli = GetComponent<BoxCollider> ();
 		// Aspect up to about 4:3 (1.3333 + 0.01) insets 7.5 from each collider edge; wider screens
 		// inset 9.6.
-		if((float)Screen.width / (float)Screen.height - 1.3333 <= 0.01f){
+		if((float)Screen.width / Screen.height - 1.3333 <= 0.01f){
 		camera_clamp_x_left = colli.bounds.min.x + 7.5f;
 		camera_clamp_x_right = colli.bounds.max.x - 7.5f;
 		}else{
@@ -29,7 +29,7 @@ public class HouseInfo : MonoBehaviour {
 	}
 	//set camera clamp
 	public void set_clamp () {
-		if((float)Screen.width / (float)Screen.height - 1.3333 <= 0.01f){
+		if((float)Screen.width / Screen.height - 1.3333 <= 0.01f){
 			camera_clamp_x_left = colli.bounds.min.x + 7.5f;
 			camera_clamp_x_right = colli.bounds.max.x - 7.5f;
 		}else{
