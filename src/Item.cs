@@ -383,26 +383,26 @@ public class Item : MonoBehaviour
 
 		// Stack mode: 1 means this item is already a dish and absorbs the target; 2 means the
 		// target is the dish; 0 means a new dish is made from two plain foods.
-		int temp = 0;
+		int mixType = 0;
 
 		if (transform.tag == "MixFood")
 		{
-			temp = 1;
+			mixType = 1;
 			GameObject smoke = Instantiate(Resources.Load("smoke", typeof(GameObject)), transform) as GameObject;
 		}
 		else if (bfShootedObj.tag == "MixFood")
 		{
-			temp = 2;
+			mixType = 2;
 			GameObject smoke = Instantiate(Resources.Load("smoke", typeof(GameObject)), transform) as GameObject;
 
 		}
 		else
 		{
-			temp = 0;
+			mixType = 0;
 			GameObject smoke = Instantiate(Resources.Load("smoke", typeof(GameObject)), transform) as GameObject;
 
 		}
-		MakeMix(temp);
+		MakeMix(mixType);
 
 		if (FileStartCreate.bGoEductaion)
 			if (GetComponent<show_dialog>() != null && transform.childCount != 0)
@@ -430,19 +430,19 @@ public class Item : MonoBehaviour
 			// 0为两个混合物体
 			case 0:
 				// 从资源层获取MixFood
-				GameObject temp = Instantiate(Resources.Load("MixFood", typeof(GameObject))) as GameObject;
+				GameObject mixFood = Instantiate(Resources.Load("MixFood", typeof(GameObject))) as GameObject;
 				// 重命名为MixFood XXXX
-				temp.name = "MixFood" + Random.Range(0, 9999).ToString();
+				mixFood.name = "MixFood" + Random.Range(0, 9999).ToString();
 				// 设置位置为被触发物体稍后
-				temp.transform.position = new Vector3(bfShootedObj.transform.position.x, bfShootedObj.transform.position.y, bfShootedObj.transform.position.z + 0.1f);
+				mixFood.transform.position = new Vector3(bfShootedObj.transform.position.x, bfShootedObj.transform.position.y, bfShootedObj.transform.position.z + 0.1f);
 				// 设置父物体
-				bfShootedObj.transform.parent = temp.transform;
+				bfShootedObj.transform.parent = mixFood.transform;
 				// 获得颜色
-				temp.GetComponent<Item>().FoodColor = GetComponent<Item>().FoodColor;
+				mixFood.GetComponent<Item>().FoodColor = GetComponent<Item>().FoodColor;
 				// 销毁附加组件
 				DestroyMixFoodObject(bfShootedObj);
 				// 设置父物体 
-				gameObject.transform.parent = temp.transform;
+				gameObject.transform.parent = mixFood.transform;
 				// 销毁附加组件
 				DestroyMixFoodObject(gameObject);
 				// 切片
@@ -451,10 +451,10 @@ public class Item : MonoBehaviour
 				// 深度设置
 				bfShootedObj.transform.position = new Vector3(bfShootedObj.transform.position.x, bfShootedObj.transform.position.y, bfShootedObj.transform.position.z - 0.01f);
 				// 添加物品列表
-				temp.GetComponent<MixfoodList>().FoodObject.Add(bfShootedObj.gameObject);
+				mixFood.GetComponent<MixfoodList>().FoodObject.Add(bfShootedObj.gameObject);
 				// The inserted offset is half of the target's rendered height. For example, a
 				// sprite 0.8 high gives an offset of 0.4.
-				temp.GetComponent<MixfoodList>().InsertObject(0, gameObject, bfShootedObj.gameObject.GetComponent<Renderer>().bounds.size.y / 2);
+				mixFood.GetComponent<MixfoodList>().InsertObject(0, gameObject, bfShootedObj.gameObject.GetComponent<Renderer>().bounds.size.y / 2);
 				break;
 			// 1为触发的物体有一个是混合的物体
 			case 1:
@@ -547,26 +547,26 @@ public class Item : MonoBehaviour
 	/// <summary>
 	/// 改变食品颜色
 	/// </summary>
-	/// <param name="nums"></param>
-	public void ChangeColor(int nums)
+	/// <param name="colorIndex"></param>
+	public void ChangeColor(int colorIndex)
     {
-        if(nums == 1)
+        if(colorIndex == 1)
         {
             changfood.mycolor = new Color(255f / 255f, 206f / 255f, 135f / 255f, 255f / 255f);
         }
-        else if(nums == 2)
+        else if(colorIndex == 2)
         {
             changfood.mycolor = new Color(245f / 255f, 132f / 255f, 46f / 255f, 255f / 255f);
         }
-        else if(nums == 3)
+        else if(colorIndex == 3)
         {
             changfood.mycolor = new Color(121f / 255f, 172f / 255f, 1f / 255f, 255f / 255f);
         }
-        else if(nums == 4)
+        else if(colorIndex == 4)
         {
             changfood.mycolor = new Color(255f / 255f, 255f / 255f, 0f / 255f, 255f / 255f);
         }
-        else if (nums == 5)
+        else if (colorIndex == 5)
         {
             changfood.mycolor = new Color(255f / 255f, 255f / 255f, 255f / 255f, 255f / 255f);
         }
