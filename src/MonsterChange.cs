@@ -60,7 +60,7 @@ public class MonsterChange : Scene_change
             ARChar[i].GetComponentInChildren<AR_show>().back();
             ARChar[i].GetComponentInChildren<AR_show>().isTrue = false;
         }
-        GameObject temp = Instantiate(ToonMagic, ARChar[Num].transform) as GameObject;
+        GameObject temp = Instantiate(ToonMagic, ARChar[Num].transform);
         // Places the effect 128 units above the first child of the slot rather than above the slot
         // itself.
         temp.transform.position = new Vector3(ARChar[Num].transform.GetChild(0).position.x, ARChar[Num].transform.GetChild(0).position.y + 128, ARChar[Num].transform.GetChild(0).position.z);

@@ -22,12 +22,12 @@ public class mouth_con : MonoBehaviour {
 	}
 
 	public void eat_audio() {
-		GameObject Obj = GameObject.Instantiate (obs, transform) as GameObject;
+		GameObject Obj = GameObject.Instantiate (obs, transform);
 		Obj.transform.localPosition = Vector3.zero;
 		audiosource.PlayOneShot (clips [0]);
 	}
 	public void drink_audio() {
-		GameObject Obj = GameObject.Instantiate (obs, transform) as GameObject;
+		GameObject Obj = GameObject.Instantiate (obs, transform);
 		Obj.transform.localPosition = Vector3.zero;
 		audiosource.PlayOneShot (clips [1]);
 
