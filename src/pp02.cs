@@ -13,8 +13,8 @@ public class pp02 : MonoBehaviour {
     //实例化物体
     public void myClick()
     {
-        int TempNum= Random.Range(1, num + 1);
-        for (int i = 0; i < TempNum; i++)
+        int spawnCount= Random.Range(1, num + 1);
+        for (int i = 0; i < spawnCount; i++)
         {
             objs[i] = Instantiate(obj);
             objs[i].transform.localPosition = this.transform.position;
