@@ -143,7 +143,7 @@ public class PrefabsManage : MonoBehaviour
                 {
                     // The saved names are Resources paths, so each one must still match a prefab
                     // under a Resources folder or Instantiate gets null.
-                    GameObject ins = Instantiate(Resources.Load(LoadStringMain[i]) as GameObject) as GameObject;
+                    GameObject ins = Instantiate(Resources.Load(LoadStringMain[i]) as GameObject);
                     // Naming the clone after its saved entry drops Unity's "(Clone)" suffix, so
                     // GameObject.Find and later saves use the same name.
                     ins.name = LoadStringMain[i];
@@ -154,7 +154,7 @@ public class PrefabsManage : MonoBehaviour
             case SceneType.Home:
                 for (int i = 0; i < LoadStringHome.Length - 1; i++)
                 {
-                    GameObject ins = Instantiate(Resources.Load(LoadStringHome[i]) as GameObject) as GameObject;
+                    GameObject ins = Instantiate(Resources.Load(LoadStringHome[i]) as GameObject);
                     ins.name = LoadStringHome[i];
                     ins.SetActive(true); 
                 }
@@ -163,7 +163,7 @@ public class PrefabsManage : MonoBehaviour
             case SceneType.School:
                 for (int i = 0; i < LoadStringSchool.Length - 1; i++)
                 {
-                    GameObject ins = Instantiate(Resources.Load(LoadStringSchool[i]) as GameObject) as GameObject;
+                    GameObject ins = Instantiate(Resources.Load(LoadStringSchool[i]) as GameObject);
                     ins.name = LoadStringSchool[i];
                     ins.SetActive(true);
                 }
@@ -172,7 +172,7 @@ public class PrefabsManage : MonoBehaviour
             case SceneType.SuperMarket:
                 for (int i = 0; i < LoadStringSuperMarket.Length - 1; i++)
                 {
-                    GameObject ins = Instantiate(Resources.Load(LoadStringSuperMarket[i]) as GameObject) as GameObject;
+                    GameObject ins = Instantiate(Resources.Load(LoadStringSuperMarket[i]) as GameObject);
                     ins.name = LoadStringSuperMarket[i];
                     ins.SetActive(true);
                 }
@@ -181,7 +181,7 @@ public class PrefabsManage : MonoBehaviour
             case SceneType.ToyShop:
                 for (int i = 0; i < LoadStringToyShop.Length - 1; i++)
                 {
-                    GameObject ins = Instantiate(Resources.Load(LoadStringToyShop[i]) as GameObject) as GameObject;
+                    GameObject ins = Instantiate(Resources.Load(LoadStringToyShop[i]) as GameObject);
                     ins.name = LoadStringToyShop[i];
                     ins.SetActive(true);
                 }
@@ -190,7 +190,7 @@ public class PrefabsManage : MonoBehaviour
             case SceneType.Shengdanwu:
                 for (int i = 0; i < LoadStringShengdanwu.Length - 1; i++)
                 {
-                    GameObject ins = Instantiate(Resources.Load(LoadStringShengdanwu[i]) as GameObject) as GameObject;
+                    GameObject ins = Instantiate(Resources.Load(LoadStringShengdanwu[i]) as GameObject);
                     ins.name = LoadStringShengdanwu[i];
                     ins.SetActive(true);
                 }
@@ -199,7 +199,7 @@ public class PrefabsManage : MonoBehaviour
             case SceneType.waijing:
                 for (int i = 0; i < LoadStringWaijing.Length - 1; i++)
                 {
-                    GameObject ins = Instantiate(Resources.Load(LoadStringWaijing[i]) as GameObject) as GameObject;
+                    GameObject ins = Instantiate(Resources.Load(LoadStringWaijing[i]) as GameObject);
                     ins.name = LoadStringWaijing[i];
                     ins.SetActive(true);
                 }
@@ -309,7 +309,7 @@ public class PrefabsManage : MonoBehaviour
     {
         yield return new WaitForSeconds(2f);
 
-        GameObject ins = Instantiate(Resources.Load(Names) as GameObject) as GameObject;
+        GameObject ins = Instantiate(Resources.Load(Names) as GameObject);
         ins.name = Names;
         // Every prefab spawned here must carry StorePrefabs, or GetComponent returns null and this
         // line throws.
@@ -338,20 +338,20 @@ public class PrefabsManage : MonoBehaviour
     }
 
     /// <summary>
-    /// canAdd is true when the name is already present, and in that case nothing is added, so the
+    /// found is true when the name is already present, and in that case nothing is added, so the
     /// list never gets a second copy through this call.
     /// </summary>
     public static void AddString(string names, List<string> str)
     {
-        bool canAdd = false;
+        bool found = false;
         for (int i = 0; i < str.Count; i++)
         {
             if (str[i] == names)
             {
-                canAdd = true;
+                found = true;
             }
         }
-        if (!canAdd)
+        if (!found)
         {
             str.Add(names);
         }
@@ -513,7 +513,7 @@ public class PrefabsManage : MonoBehaviour
 
                 // The smoke goes 6 units lower on z than the creature so it sits between the
                 // creature and a camera looking along +z.
-                GameObject go = (GameObject)Instantiate(smokes, new Vector3(GameObject.Find(Name).transform.position.x, GameObject.Find(Name).transform.position.y, GameObject.Find(Name).transform.position.z - 6), this.transform.rotation);
+                GameObject go = Instantiate(smokes, new Vector3(GameObject.Find(Name).transform.position.x, GameObject.Find(Name).transform.position.y, GameObject.Find(Name).transform.position.z - 6), this.transform.rotation);
                 go.transform.localScale = Vector3.one;
                 GameObject.Find(Name).GetComponent<Player>().ShootRay();
             }
@@ -529,7 +529,7 @@ public class PrefabsManage : MonoBehaviour
                 // saved under the current scene. If no list has it, FindMonster returns Error,
                 // nothing gets removed, and the name is only added.
                 ObjMove(FindMonster(Name), ST, Name, false);
-                GameObject ins = Instantiate(Resources.Load(Name) as GameObject) as GameObject;
+                GameObject ins = Instantiate(Resources.Load(Name) as GameObject);
                 ins.name = Name;
                 ins.GetComponent<StorePrefabs>().ST = ST;
                 int rad = UnityEngine.Random.Range(25, 75);
