@@ -61,21 +61,21 @@ public class Scene_change : MonoBehaviour
 		if(GetMainPhoto(Housename))
 		{
             isHouseLoad = true;
-			GameObject temp = Instantiate(ToonMagic, ARChar[Num].transform) as GameObject;
-			float b = 0f;
-			// b ends up holding the curnum of the last slot, and that value scales the effect.
+			GameObject temp = Instantiate(ToonMagic, ARChar[Num].transform);
+			float effectScale = 0f;
+			// effectScale ends up holding the curnum of the last slot, and that value scales the effect.
 			for (int i = 1; i < ARChar.Length; i++)
 			{
 				ARChar[i].GetComponentInChildren<AR_show>().back();
                 ARChar[i].GetComponentInChildren<AR_show>().isTrue = false;
-                b = ARChar[i].GetComponentInChildren<AR_show>().curnum;
+                effectScale = ARChar[i].GetComponentInChildren<AR_show>().curnum;
             }
 			temp.transform.position = new Vector3(ARChar[Num].transform.position.x, ARChar[Num].transform.position.y + 128,ARChar[Num].transform.position.z);
-			// For example, b = 2 gives a scale of 0.2, or 0.14 for 1024 targets.
-			temp.transform.localScale = new Vector3(0.1f*b,0.1f*b,0.1f*b);
+			// For example, effectScale = 2 gives a scale of 0.2, or 0.14 for 1024 targets.
+			temp.transform.localScale = new Vector3(0.1f*effectScale,0.1f*effectScale,0.1f*effectScale);
             if(is1024)
             {
-                temp.transform.localScale = new Vector3(0.07f * b, 0.07f * b, 0.07f * b);
+                temp.transform.localScale = new Vector3(0.07f * effectScale, 0.07f * effectScale, 0.07f * effectScale);
             }
 			StartCoroutine(WaitOpenEye(Num));
 			// isGet is zero-based while the slots start at 1.
