@@ -10,7 +10,7 @@ public class RawImange : MonoBehaviour {
 		if (Application.platform==RuntimePlatform.IPhonePlayer){
 		// Below 1.5 counts as a squarer screen. For example, 2048x1536 gives 1.333, which gets the
 		// 1.33 stretch (about 4:3).
-		if((float)Screen.width/(float)Screen.height<1.5f){
+		if((float)Screen.width/Screen.height<1.5f){
 			// The negative Y flips the image vertically on iPhone, applied together with the
 			// stretch.
 			GetComponent<RectTransform>().localScale=new Vector3(1.33f,-1.33f,1.3f);
@@ -18,7 +18,7 @@ public class RawImange : MonoBehaviour {
 			GetComponent<RectTransform>().localScale=new Vector3(1f,-1f,1f);
 		}
 		}else{
-		if((float)Screen.width/(float)Screen.height<1.5f){
+		if((float)Screen.width/Screen.height<1.5f){
 			GetComponent<RectTransform>().localScale=new Vector3(1f,1.33f,1f);
 		}else{
 			GetComponent<RectTransform>().localScale=new Vector3(1f,1f,1f);
