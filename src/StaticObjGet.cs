@@ -40,60 +40,60 @@ public class StaticObjGet : MonoBehaviour
 		}
 		else if (ST == SceneType.School)
 		{
-			StaticObjectInfo[] staticInfos2 = GameObject.Find("Datas/StaticObjectSchool").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo2 in staticInfos2)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectSchool").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo2.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo2;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
 		}
 		else if (ST == SceneType.MainScene)
 		{
-			StaticObjectInfo[] staticInfos3 = GameObject.Find("Datas/StaticObjectMainScene").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo3 in staticInfos3)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectMainScene").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo3.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo3;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
 		}
 		else if (ST == SceneType.ToyShop)
 		{
-			StaticObjectInfo[] staticInfos4 = GameObject.Find("Datas/StaticObjectToyShop").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo4 in staticInfos4)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectToyShop").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo4.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo4;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
 		}
 		else if (ST == SceneType.Shengdanwu)
 		{
-			StaticObjectInfo[] staticInfos5 = GameObject.Find("Datas/StaticObjectShengdanwu").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo5 in staticInfos5)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectShengdanwu").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo5.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo5;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
 		}
 		else
 		{
-			StaticObjectInfo[] staticInfos6 = GameObject.Find("Datas/StaticObjectSuperMarket").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo6 in staticInfos6)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectSuperMarket").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo6.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo6;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
@@ -121,60 +121,60 @@ public class StaticObjGet : MonoBehaviour
 		}
 		else if (ST == SceneType.School)
 		{
-			StaticObjectInfo[] staticInfos2 = GameObject.Find("Datas/StaticObjectSchool").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo2 in staticInfos2)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectSchool").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo2.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo2;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
 		}
 		else if (ST == SceneType.MainScene)
 		{
-			StaticObjectInfo[] staticInfos3 = GameObject.Find("Datas/StaticObjectMainScene").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo3 in staticInfos3)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectMainScene").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo3.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo3;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
 		}
 		else if (ST == SceneType.ToyShop)
 		{
-			StaticObjectInfo[] staticInfos4 = GameObject.Find("Datas/StaticObjectToyShop").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo4 in staticInfos4)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectToyShop").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo4.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo4;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
 		}
 		else if (ST == SceneType.Shengdanwu)
 		{
-			StaticObjectInfo[] staticInfos5 = GameObject.Find("Datas/StaticObjectShengdanwu").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo5 in staticInfos5)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectShengdanwu").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo5.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo5;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
 		}
 		else
 		{
-			StaticObjectInfo[] staticInfos6 = GameObject.Find("Datas/StaticObjectSuperMarket").GetComponent<InfoGet>().StaticInfos;
-			foreach (StaticObjectInfo staticObjectInfo6 in staticInfos6)
+			StaticObjectInfo[] staticInfos = GameObject.Find("Datas/StaticObjectSuperMarket").GetComponent<InfoGet>().StaticInfos;
+			foreach (StaticObjectInfo staticObjectInfo in staticInfos)
 			{
-				if (staticObjectInfo6.ID == ID)
+				if (staticObjectInfo.ID == ID)
 				{
-					StaticLoadInfo = staticObjectInfo6;
+					StaticLoadInfo = staticObjectInfo;
 					break;
 				}
 			}
