@@ -75,7 +75,7 @@ public class TouchManage : MonoBehaviour
 		TouchTime = 0;
 	
 		print(Screen.dpi);
-        float answer = (float)Screen.width / (float)Screen.height;
+        float aspectRatio = (float)Screen.width / Screen.height;
 		// Scales speed to screen density: at 540 dpi, 1080/540 doubles camera_speed; at 1080 dpi
 		// it is unchanged.
 		camera_speed *= 1080 / Screen.dpi;

@@ -22,7 +22,7 @@ public class UIWHCon : MonoBehaviour {
 	void Start () {
 		// Exactly 1.5 (for example, 1920x1280) falls into the index 1 branch. Compare with
 		// RawImange, where 1.5 counts as wide.
-		if(((float)Screen.width/(float)Screen.height)>1.5f){
+		if(((float)Screen.width/Screen.height)>1.5f){
 			// The sprite swap is skipped if there is no Image, but TM is still disabled below.
 			if(GetComponent<Image>() != null){
 				switch (FileStartCreate.language){
