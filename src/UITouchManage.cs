@@ -48,17 +48,17 @@ public class UITouchManage : MonoBehaviour {
             {
                 continue;
             }
-            bool flag = false;
+            bool stillTouching = false;
 
             foreach (Touch item1 in touches)
             {
                 if (item.id == item1.fingerId)
                 {
-                    flag = true;
+                    stillTouching = true;
                     break;
                 }
             }
-            if (flag == false)
+            if (stillTouching == false)
             {
                 item.id = -1;
             }
@@ -67,12 +67,12 @@ public class UITouchManage : MonoBehaviour {
         //更新当前手指的状态，精灵队列中有为了手指的元素就更新，没有就添加
         foreach (Touch item in touches)
         {
-            bool istr = false;
+            bool hasSlot = false;
             foreach (MyFinger item2 in MyFinger.Fingers)
             {
                 if (item.fingerId == item2.id)
                 {
-                    istr = true;
+                    hasSlot = true;
                     item2.touch = item;
                     break;
                 }
@@ -80,7 +80,7 @@ public class UITouchManage : MonoBehaviour {
 
             // A new finger takes the first free slot. When both slots are already taken, a third
             // finger is ignored.
-            if (istr == false)
+            if (hasSlot == false)
             {
                 foreach (MyFinger item3 in MyFinger.Fingers)
                 {
