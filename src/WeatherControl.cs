@@ -19,13 +19,13 @@ public class WeatherControl : MonoBehaviour
 		if (File.Exists(Application.persistentDataPath + "/Weather.json"))
 		{
 			StreamReader streamReader = new StreamReader(Application.persistentDataPath + "/Weather.json");
-			string text = streamReader.ReadLine();
+			string season = streamReader.ReadLine();
 			streamReader.Close();
-			if (text == null)
+			if (season == null)
 			{
 				return;
 			}
-			switch (text)
+			switch (season)
 			{
 			case "Spring":
 				Weathers[0].SetActive(value: true);
