@@ -24,17 +24,17 @@ public class wawaji : MonoBehaviour
 
     public void ins_doll()
     {
-        GameObject obj= Instantiate(bear_doll, ins_pos);
-        obj.transform.localPosition = new Vector3(0, 0, 0);
-        ques.Add(obj);
+        GameObject doll= Instantiate(bear_doll, ins_pos);
+        doll.transform.localPosition = new Vector3(0, 0, 0);
+        ques.Add(doll);
 
         // Once the 20th bear is added, the oldest is destroyed, so at most 19 remain after each
         // call.
         if (ques.Count>=20)
         {
-            GameObject temp =ques[0];
+            GameObject oldest =ques[0];
             ques.RemoveAt(0);
-            Destroy(temp);
+            Destroy(oldest);
             print("delete");
         }
     }
