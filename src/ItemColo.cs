@@ -141,14 +141,14 @@ public class ItemColo : Item
         StartCoroutine(change_scale(new Vector3(1,1,1), 5f));
     }
 
-    IEnumerator change_scale(Vector3 target_, float time)
+    IEnumerator change_scale(Vector3 target_, float speed)
     {
         // target_ is a world scale: the local scale that gives it under the parent is what moves.
         Vector3 parentScale = transform.parent.lossyScale;
         target_ = new Vector3(target_.x / parentScale.x, target_.y / parentScale.y, target_.z / parentScale.z);
         while (transform.localScale != target_)
         {
-            transform.localScale = Vector3.MoveTowards(transform.localScale, target_, time * Time.deltaTime);
+            transform.localScale = Vector3.MoveTowards(transform.localScale, target_, speed * Time.deltaTime);
             yield return 0;
         }
     }

@@ -92,11 +92,11 @@ public class ItemYingtao : Item
         transform.position = RebornPositon;
         StartCoroutine(change_scale(Vector3.one, 5f));
     }
-    IEnumerator change_scale(Vector3 target_, float time)
+    IEnumerator change_scale(Vector3 target_, float speed)
     {
         while (Mathf.Abs(transform.localScale.x - target_.x) > 0.01f)
         {
-            transform.localScale = Vector3.MoveTowards(transform.localScale, target_, time * Time.deltaTime);
+            transform.localScale = Vector3.MoveTowards(transform.localScale, target_, speed * Time.deltaTime);
             yield return 0;
         }
         transform.localScale = target_;

@@ -81,13 +81,13 @@ public class MixFood : Item
         ShootedObj.GetComponent<DoorCon>().GoHouse();
     }
 
-    IEnumerator change_scale(Vector3 target_, float time)
+    IEnumerator change_scale(Vector3 target_, float speed)
     {
         // Stops within 0.01 on x, then snaps to the exact target.
         while (Mathf.Abs(transform.localScale.x - target_.x) > 0.01f)
         {
 
-            transform.localScale = Vector3.MoveTowards(transform.localScale, target_, time * Time.deltaTime);
+            transform.localScale = Vector3.MoveTowards(transform.localScale, target_, speed * Time.deltaTime);
             yield return 0;
         }
         transform.localScale = target_;

@@ -486,13 +486,13 @@ public class Player : MonoBehaviour
         }
     }
 
-    IEnumerator change_scale(Vector3 target_, float time)
+    IEnumerator change_scale(Vector3 target_, float speed)
     {
-        // Moves the scale at time units per second and snaps exactly to the target once x and y
+        // Moves the scale at speed units per second and snaps exactly to the target once x and y
         // are within 0.01.
         while (Mathf.Abs(transform.localScale.x - target_.x) > 0.01f || Mathf.Abs(transform.localScale.y - target_.y) > 0.01f)
         {
-            transform.localScale = Vector3.MoveTowards(transform.localScale, target_, time * Time.deltaTime);
+            transform.localScale = Vector3.MoveTowards(transform.localScale, target_, speed * Time.deltaTime);
             yield return 0;
         }
         transform.localScale = target_;
